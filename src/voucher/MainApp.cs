@@ -75,6 +75,7 @@ public class MainApp
                 FA.Business.DmCt boDmct = new FA.Business.DmCt(ma_ct);
                 voucherlib.voucherlib.Ma_Ct = ma_ct;
                 voucherlib.voucherlib.boDmct = boDmct;
+                voucher.VoucherDefaults = new solib.VoucherDefault(ma_ct);
 
                 voucherlib.voucherlib.boVoucher = boVoucher;
                 // The raw filter goes through GetPhWhere before it is stored, so the library can

@@ -20,6 +20,7 @@ namespace FA.Data
 
 			foreach (DataRow dr in dtPh.Rows)
 			{
+				if (dr.RowState == DataRowState.Deleted) continue;
 				stt_rec = Convert.ToString(dr["stt_rec"]);
 				Sql.SQLExecute(Public.cn, string.Format("SELECT postrq2('{0}')", stt_rec.Replace("'", "''")));
 			}

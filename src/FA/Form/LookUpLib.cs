@@ -1,0 +1,149 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using FA.Form.Control;
+using FA.Global;
+
+namespace FA.Form
+{
+    /// <summary>
+    /// Look-up of a code in a catalogue (look-up definition table): an exact code within the filter
+    /// is taken without a dialog; otherwise a pick list of the matching rows opens and Cancel gives
+    /// null. emptyShow: an empty value opens the list; unknownShow: an unknown value opens it.
+    /// </summary>
+    public class LookUpLib
+    {
+        public DataRowView drvReturn;
+
+        private readonly FATextBox box;
+        private readonly FALabel label;
+        private readonly bool emptyShow, unknownShow;
+        private readonly string filter, code;
+
+        public LookUpLib(string value, bool emptyShow, bool unknownShow, string filter, string code)
+        {
+            this.emptyShow = emptyShow;
+            this.unknownShow = unknownShow;
+            this.filter = string.IsNullOrWhiteSpace(filter) ? "1=1" : filter;
+            this.code = code;
+            Find(value);
+        }
+
+        public LookUpLib(string value, bool emptyShow, bool unknownShow, string code)
+            : this(value, emptyShow, unknownShow, "1=1", code)
+        {
+        }
+
+        /// <summary>Attaches to a box: when it is validated, its code is looked up and the label gets the name.</summary>
+        public LookUpLib(FATextBox box, FALabel label, bool emptyShow, bool unknownShow, string filter, string code)
+        {
+            this.box = box;
+            this.label = label;
+            this.emptyShow = emptyShow;
+            this.unknownShow = unknownShow;
+            this.filter = string.IsNullOrWhiteSpace(filter) ? "1=1" : filter;
+            this.code = code;
+            box.Validated += Box_Validated;
+        }
+
+        public LookUpLib(FATextBox box, FALabel label, bool emptyShow, bool unknownShow, string code)
+            : this(box, label, emptyShow, unknownShow, "1=1", code)
+        {
+        }
+
+        private void Box_Validated(object sender, EventArgs e)
+        {
+            string value = Public.Get_String(box.Value).Trim();
+            if (value == Public.Get_String(box.OldValue).Trim() && value != "") return;
+            Find(value);
+            if (drvReturn != null) box.Value = Public.Get_String(drvReturn[Def["key_field"].ToString().Trim()]);
+            if (label != null) label.Value = drvReturn == null ? "" : NameOf(drvReturn);
+        }
+
+        private DataRow Def
+        {
+            get
+            {
+                DataTable dt = Sql.Query(Public.syscn, "SELECT * FROM lookupdef WHERE code = @p0", code);
+                if (dt.Rows.Count == 0) throw new ArgumentException("No look-up definition: " + code);
+                return dt.Rows[0];
+            }
+        }
+
+        private string NameOf(DataRowView drv)
+        {
+            DataRow def = Def;
+            string col = Public.Get_String(def[Public.M_LAN == "V" ? "name_field" : "name_field2"]).Trim();
+            return drv.Row.Table.Columns.Contains(col) ? Public.Get_String(drv[col]) : "";
+        }
+
+        private void Find(string value)
+        {
+            drvReturn = null;
+            value = (value ?? "").Trim();
+            DataRow def = Def;
+            string table = Public.Get_String(def["table_name"]).Trim(), key = Public.Get_String(def["key_field"]).Trim();
+            string name = Public.Get_String(def[Public.M_LAN == "V" ? "name_field" : "name_field2"]).Trim();
+            string sql = string.Format("SELECT * FROM {0} WHERE ({1})", table, filter);
+            if (value != "")
+            {
+                DataTable exact = Sql.Query(Public.cn, sql + " AND " + key + " = @p0", value);
+                if (exact.Rows.Count > 0) { drvReturn = exact.DefaultView[0]; return; }
+                if (!unknownShow) return;
+            }
+            else if (!emptyShow) return;
+
+            DataTable rows = value == "" ? null : Sql.Query(Public.cn, sql + string.Format(" AND ({0} ILIKE @p0 OR {1} ILIKE @p1) ORDER BY {0}", key, name), value + "%", "%" + value + "%");
+            if (rows == null || rows.Rows.Count == 0) rows = Sql.Query(Public.cn, sql + " ORDER BY " + key);
+            using (frmLookUp f = new frmLookUp(rows.DefaultView, Public.Get_String(def["fields"]), Public.Get_String(def[Public.M_LAN == "V" ? "caption_v" : "caption_e"])))
+                if (f.ShowDialog() == DialogResult.OK) drvReturn = f.Selected;
+        }
+    }
+
+    /// <summary>The pick list of a look-up: the matching rows; OK (or Enter, double click) takes the current one.</summary>
+    public class frmLookUp : System.Windows.Forms.Form
+    {
+        public FAGrid grid = new FAGrid();
+        public DataView dv;
+
+        public frmLookUp(DataView dv, string fields, string title)
+        {
+            this.dv = dv;
+            Text = title;
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new Size(560, 360);
+            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+            Button cancel = new Button { Text = Public.M_LAN == "V" ? "Hủy" : "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+            ok.SetBounds(6, 328, 80, 26);
+            cancel.SetBounds(92, 328, 80, 26);
+            grid.SetBounds(0, 0, 560, 320);
+            grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            grid.AllowEditing = grid.AllowAddNew = grid.AllowDelete = false;
+            grid.DoubleClick += (s, e) => { DialogResult = DialogResult.OK; };
+            Controls.Add(grid);
+            Controls.Add(ok);
+            Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
+            grid.SetDataBinding(dv, null);
+            if (!string.IsNullOrWhiteSpace(fields))
+            {
+                string[] shown = fields.Split(',');
+                for (int j = 1; j < grid.Cols.Count; j++)
+                    grid.Cols[j].Visible = Array.Exists(shown, f => f.Trim().Equals(grid.Cols[j].Name, StringComparison.OrdinalIgnoreCase));
+            }
+        }
+
+        /// <summary>The row under the cursor, or the first when none is current.</summary>
+        public DataRowView Selected
+        {
+            get
+            {
+                if (dv.Count == 0) return null;
+                int r = grid.Row;
+                return r >= 1 && r <= dv.Count ? (DataRowView)grid.Rows[r].DataSource : dv[0];
+            }
+        }
+    }
+}
