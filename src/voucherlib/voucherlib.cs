@@ -180,8 +180,13 @@ namespace voucherlib
             sbVoucher.Panels.Add(new StatusBarPanel { Width = 100 });
             // The form's own controls move down below the toolbar.
             int h = tbVoucher.Height;
-            foreach (System.Windows.Forms.Control c in form.Controls) c.Top += h;
-            form.Height += h + sbVoucher.Height;
+            form.Height += h + sbVoucher.Height + 120;
+            foreach (System.Windows.Forms.Control c in form.Controls)
+            {
+                if ((c.Anchor & AnchorStyles.Top) == 0) { c.Top -= sbVoucher.Height; continue; }
+                c.Top += h;
+                if ((c.Anchor & AnchorStyles.Bottom) != 0) c.Height -= h + sbVoucher.Height;
+            }
             form.Controls.Add(tbVoucher);
             form.Controls.Add(sbVoucher);
         }

@@ -33,22 +33,19 @@ namespace FA.Data
         protected abstract void ConstructDataAdapter();
 
         /// <summary>
-        /// Adds look-up columns: fields of table (joined as alias on keys = mainTable.mainKeys, and
-        /// where when given) appear under the names asFields.
+        /// Adds look-up columns: fields of table (joined as alias on keys = mainTable.mainKeys; with
+        /// useWhere, only its rows matching where) appear under the names asFields.
         /// </summary>
-        public void SetDataRelation(string fields, string asFields, string table, string keys, string alias,
-            string mainKeys, string mainTable, string where, string joinType, bool whereInJoin)
+        public void SetDataRelation(string fields, string asFields, string alias, string keys, string table,
+            string mainKeys, string mainTable, string where, string joinType, bool useWhere)
         {
             string[] f = fields.Split(','), a = asFields.Split(','), k = keys.Split(','), m = mainKeys.Split(',');
             StringBuilder on = new StringBuilder();
             for (int i = 0; i < k.Length; i++)
                 on.AppendFormat("{0}{1}.{2} = {3}.{4}", i == 0 ? "" : " AND ", alias, k[i].Trim(), mainTable, m[i].Trim());
             string source = table;
-            if (!string.IsNullOrEmpty(where))
-            {
-                if (whereInJoin) on.Append(" AND " + where);
-                else source = "(SELECT * FROM " + table + " WHERE " + where + ")";
-            }
+            if (useWhere && !string.IsNullOrEmpty(where))
+                source = "(SELECT * FROM " + table + " WHERE " + where + ")";
             joins.Add(string.Format(" {0} JOIN {1} {2} ON {3}", string.IsNullOrEmpty(joinType) ? "LEFT" : joinType, source, alias, on));
             for (int i = 0; i < f.Length; i++)
                 joinFields.Add(string.Format("{0}.{1} AS {2}", alias, f[i].Trim(), a[i].Trim()));

@@ -41,10 +41,10 @@ namespace FA.Form
             DataTable dt = FA.Global.Sql.Query(FA.Global.Public.syscn, "SELECT * FROM menu WHERE sysid = @p0 ORDER BY stt", sysId);
             MainMenu menu = new MainMenu();
             string textCol = FA.Global.Public.M_LAN == "V" ? "text_v" : "text_e";
-            foreach (DataRow top in dt.Select("parent = 0", "stt"))
+            foreach (DataRow top in dt.Select("[parent] = 0", "stt"))
             {
                 MenuItem mi = menu.MenuItems.Add(FA.Global.Public.Get_String(top[textCol]));
-                foreach (DataRow dr in dt.Select("parent = " + FA.Global.Public.Get_Int(top["stt"]), "stt"))
+                foreach (DataRow dr in dt.Select("[parent] = " + FA.Global.Public.Get_Int(top["stt"]), "stt"))
                 {
                     string method = FA.Global.Public.Get_String(dr["method"]).Trim();
                     MenuItem item = new MenuItem(FA.Global.Public.Get_String(dr[textCol]), (s, e) => Invoke(method));

@@ -156,10 +156,9 @@ namespace FA.Form.Control
             set
             {
                 list = value ?? new FAList[0];
-                DataSource = null;
+                Items.Clear();
                 DisplayMember = "Display";
-                ValueMember = "Value";
-                DataSource = list;
+                Items.AddRange(list);
             }
         }
 
@@ -192,9 +191,15 @@ namespace FA.Form.Control
             }
         }
 
+        /// <summary>The value of the selected entry.</summary>
+        public new object SelectedValue
+        {
+            get { return Value; }
+        }
+
         public object Value
         {
-            get { return SelectedValue; }
+            get { return SelectedIndex >= 0 && SelectedIndex < list.Length ? list[SelectedIndex].Value : null; }
             set
             {
                 string v = Public.Get_String(value).Trim();
@@ -203,9 +208,20 @@ namespace FA.Form.Control
             }
         }
 
+        private bool valueChangedRaised;
+
         protected override void OnSelectedValueChanged(EventArgs e)
         {
+            valueChangedRaised = true;
             base.OnSelectedValueChanged(e);
+        }
+
+        /// <summary>A new selection is a new value, with or without a data source.</summary>
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            valueChangedRaised = false;
+            base.OnSelectedIndexChanged(e);
+            if (!valueChangedRaised) OnSelectedValueChanged(e);
             ValueChanged?.Invoke(this, e);
         }
     }
