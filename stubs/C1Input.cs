@@ -282,7 +282,7 @@ namespace C1.Win.C1Input
             set
             {
                 _value = value;
-                Text = value == null || value is DBNull ? "" : Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture);
+                Text = value == null || value is DBNull ? "" : Convert.ToString(value, CultureInfo.CurrentCulture);
             }
         }
 

@@ -76,6 +76,7 @@ namespace voucherlib
             ListDataTables[1].TableNewRow += Lines_TableNewRow;
             if (first)
             {
+                bound = false;
                 ListGridDetails = new FAGrid[ListTableNames.Length - 1];
                 for (int i = 0; i < ListGridDetails.Length; i++) ListGridDetails[i] = new FAGrid();
             }
@@ -138,6 +139,8 @@ namespace voucherlib
             if (!editing)
             {
                 Lock(frmVoucher);
+                // A locked box keeps no focus, so leaving it runs no look-up.
+                if (frmVoucher.ActiveControl != null && !frmVoucher.ActiveControl.Enabled) frmVoucher.ActiveControl = null;
                 foreach (FAGrid g in ListGridDetails) g.AllowAddNew = g.AllowEditing = g.AllowDelete = false;
             }
             if (vlib == null) return;
@@ -503,14 +506,14 @@ namespace voucherlib
             Controls.Add(ok);
             AcceptButton = ok;
             grid.SetDataBinding(dv, null);
-            string[] shown = { "so_ct", "ngay_ct", "ma_kh", "ten_kh", "t_tt", "ma_nt", "status", "dien_giai" };
-            for (int j = 1; j < grid.Cols.Count; j++)
-                grid.Cols[j].Visible = Array.IndexOf(shown, grid.Cols[j].Name.ToLower()) >= 0;
         }
 
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            string[] shown = { "so_ct", "ngay_ct", "ma_kh", "ten_kh", "t_tt", "ma_nt", "status", "dien_giai" };
+            for (int j = 1; j < grid.Cols.Count; j++)
+                grid.Cols[j].Visible = Array.IndexOf(shown, grid.Cols[j].Name.ToLower()) >= 0;
             grid.Select(position + 1, 1);
         }
 

@@ -126,13 +126,19 @@ namespace FA.Form
             Controls.Add(cancel);
             AcceptButton = ok;
             CancelButton = cancel;
+            this.fields = fields;
             grid.SetDataBinding(dv, null);
-            if (!string.IsNullOrWhiteSpace(fields))
-            {
-                string[] shown = fields.Split(',');
-                for (int j = 1; j < grid.Cols.Count; j++)
-                    grid.Cols[j].Visible = Array.Exists(shown, f => f.Trim().Equals(grid.Cols[j].Name, StringComparison.OrdinalIgnoreCase));
-            }
+        }
+
+        private readonly string fields;
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (string.IsNullOrWhiteSpace(fields)) return;
+            string[] shown = fields.Split(',');
+            for (int j = 1; j < grid.Cols.Count; j++)
+                grid.Cols[j].Visible = Array.Exists(shown, f => f.Trim().Equals(grid.Cols[j].Name, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>The row under the cursor, or the first when none is current.</summary>

@@ -9,6 +9,14 @@ namespace FA.Form.Control
 {
     public class FAForm : System.Windows.Forms.Form
     {
+        /// <summary>
+        /// Closing a form validates only the control being left, as on Windows (Mono's own close
+        /// validates every box, which would run each box's look-up).
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return Validate();
+        }
     }
 
     public class FAButton : Button
