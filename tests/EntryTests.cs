@@ -64,5 +64,187 @@ namespace VoucherTests
             Assert.Equal("VT02", ct.Rows[0]["ma_vt"]);
             Assert.Equal("1", Db.Scalar("SELECT so_ct FROM dmct WHERE ma_ct = 'RQ2'"));
         }
+    
+        [Fact]
+        public void SaveIsStoppedByABlankFieldAnUnknownAccountOrAnApprovalAboveTheRequest()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                App.Click("Edit");
+                f.txtMa_Kh.Value = "";
+                var blank = App.Answer(DialogResult.OK);
+                App.Click("Save");
+                Assert.Equal("Chưa nhập: Ma_Kh", blank.Single());
+                f.txtMa_Kh.Value = "NCC01";
+                Line(0)["tk_vt"] = "";
+                var account = App.Answer(DialogResult.OK);
+                App.Click("Save");
+                Assert.Equal("Vật tư VT01 chưa có tài khoản kho", account.Single());
+                Line(0)["tk_vt"] = "152";
+                Line(0)["sl_duyet"] = 3m;
+                var approved = App.Answer(DialogResult.OK);
+                App.Click("Save");
+                Assert.Equal("Số lượng duyệt lớn hơn số lượng yêu cầu!", approved.Single());
+                Assert.Equal('E', vl.M_MODE);
+            });
+            Assert.Equal(0m, Db.Scalar("SELECT sl_duyet FROM ct67"));
+            Assert.Equal("152", Db.Scalar("SELECT tk_vt FROM ct67"));
+        }
+
+        [Fact]
+        public void EditIsRefusedWhenALaterDocumentRefersToTheVoucher()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            Db.Exec("INSERT INTO ctlvc (stt_rec, ln, stt_rec_rq) VALUES ('LVC1', 1, 'RQ2A')");
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                var msg = App.Answer(DialogResult.OK);
+                App.Click("Edit");
+                Assert.StartsWith("YC: Da co phieu xuat tra lai NCC", msg.Single());
+                Assert.Equal('U', vl.M_MODE);
+                Assert.False(f.txtMa_Kh.Enabled);
+            });
+        }
+
+        [Fact]
+        public void DeleteAsksThenRemovesTheHeaderAndItsLinesUnlessAnIssueRefersToIt()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000, "VT02", 1, 5 });
+            Db.AddVoucher("RQ2B", "000002", new DateTime(2026, 12, 2), lines: new object[] { "VT01", 1, 1000 });
+            Db.Exec("INSERT INTO ct66 (stt_rec, ln, stt_rec_px, ma_vt, so_luong) VALUES ('RQ2B', 1, 'PX1', 'VT01', 1)");
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                var refused = App.Answer(DialogResult.OK);
+                App.Click("Delete");
+                Assert.Equal("Đã có phiếu xuất đổi, trả. Không thể sửa xóa!", refused.Single());
+                App.Click("Next");
+                App.Answer(DialogResult.Yes);
+                App.Click("Delete");
+                Assert.Equal(1, vl.ListDataViews[0].Count);
+                Assert.Equal("RQ2B", vl.curVoucherID);
+            });
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM ph67 WHERE stt_rec = 'RQ2A'"));
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM ct67 WHERE stt_rec = 'RQ2A'"));
+            Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM ct67"));
+        }
+
+        [Fact]
+        public void CancelPutsBackTheStoredValuesAndAddedLines()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                App.Click("Edit");
+                App.Type(Box<FATextBox>(f, "txtDien_giai"), "changed");
+                AddLine("ma_vt", "VT01", "so_luong", "5");
+                Assert.Equal(2, vl.ListDataViews[1].Count);
+                App.Click("Cancel");
+                Assert.Equal('U', vl.M_MODE);
+                Assert.Equal("", vl.drvPh["dien_giai"]);
+                Assert.Equal(1, vl.ListDataViews[1].Count);
+                Assert.False(vl.dsVoucher.HasChanges());
+            });
+        }
+
+        [Fact]
+        public void ApprovalActionsApproveOrRejectEveryLineAndSetTheStatusOnSave()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000, "VT02", 4, 10 });
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                App.Click("Edit");
+                var action = Box<FACombo>(f, "cboAction");
+                action.SelectedIndex = 6;
+                Assert.All(Enumerable.Range(0, 2), i => Assert.Equal(0m, FA.Global.Public.Get_Decimal(Line(i)["sl_duyet"])));
+                action.SelectedIndex = 2;
+                Assert.Equal(2m, Line(0)["sl_duyet"]);
+                Assert.Equal(4m, Line(1)["sl_duyet"]);
+                Assert.Equal(1, FA.Global.Public.Get_Int(Line(1)["app_yn_i"]));
+                App.Click("Save");
+                Assert.Equal("2", Box<FACombo>(f, "txtStatus").Value);
+            });
+            Assert.Equal("2", Db.Scalar("SELECT status FROM ph67"));
+            Assert.Equal("2", Db.Scalar("SELECT max(status) FROM ct67"));
+            Assert.Equal(6m, Db.Scalar("SELECT sum(sl_duyet) FROM ct67"));
+        }
+
+        [Fact]
+        public void TotalsAboveSinglePrecisionStayExact()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 1, 16777217 });
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                App.Click("Edit");
+                App.EditCell(Grid, 1, "so_luong", "3");
+                Assert.Equal(50331651m, FA.Global.Public.Get_Decimal(vl.drvPh["t_tt"]));
+            });
+        }
+
+        [Fact]
+        public void LineRulesConvertUnitsAndComputeTaxDiscountAndDeliveryDates()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT02", 2, 1000, "VT01", 1, 10 });
+            Db.Exec("UPDATE ct67 SET dvt = 'HOP', he_so = 12, so_luong1 = 24 WHERE ma_vt = 'VT02'");
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                App.Click("Edit");
+                App.EditCell(Grid, 1, "dvt", "THUNG");
+                Assert.Equal(24m, Line(0)["he_so"]);
+                Assert.Equal(48m, Line(0)["so_luong1"]);
+                App.EditCell(Grid, 1, "so_luong1", "72");
+                Assert.Equal(3m, Line(0)["so_luong"]);
+                Assert.Equal(3000m, Line(0)["tien_nt0"]);
+                App.EditCell(Grid, 1, "ma_thue", "T10");
+                Assert.Equal(300m, Line(0)["thue_nt"]);
+                Assert.Equal("1331", Line(0)["tk_thue"]);
+                App.EditCell(Grid, 1, "ma_ck", "CK5");
+                Assert.Equal(150m, Line(0)["ck_nt"]);
+                Assert.Equal(3160m, FA.Global.Public.Get_Decimal(vl.drvPh["t_tt"]));
+                App.Answer(DialogResult.Yes);
+                App.EditCell(Grid, 1, "ngay_tra_hang", "20/12/2026");
+                Assert.Equal(new DateTime(2026, 12, 20), Line(1)["ngay_tra_hang"]);
+                AddLine("ma_vt", "VT01");
+                Assert.Equal((short)-32256, Line(2)["ln"]);
+                Assert.Equal(DateTime.Today, ((DateTime)Line(2)["ngay_tra_hang"]).Date);
+            });
+        }
+
+        [Fact]
+        public void CurrencyChangeSetsTheRateAndHeaderLookUpsFillNames()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                App.Click("Edit");
+                App.Type(Box<FATextBox>(f, "txtMa_Nt"), "USD");
+                Assert.Equal("USD", vl.Ma_Nt);
+                var rate = Box<FANumeric>(f, "txtTy_Gia");
+                Assert.True(rate.Enabled);
+                App.Type(rate, "25000");
+                Assert.Equal(25000m, vl.drvPh["ty_gia"]);
+                App.Type(Box<FATextBox>(f, "txtMa_Nt"), "VND");
+                Assert.Equal(1m, vl.drvPh["ty_gia"]);
+                Assert.False(rate.Enabled);
+                App.Type(f.txtMa_nvyc, "NV01");
+                Assert.Equal("Nhân viên 1", vl.drvPh["ten_nvyc"]);
+                App.Type(f.txtMa_tinh, "HN");
+                App.Type(f.txtMa_huyen, "HN01");
+                Assert.Equal(12m, vl.drvPh["so_km"]);
+            });
+        }
+
+        [Fact]
+        public void ViewListsTheLoadedVouchersAndMovesToTheChosenOne()
+        {
+            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            Db.AddVoucher("RQ2B", "000002", new DateTime(2026, 12, 2), lines: new object[] { "VT01", 2, 1000 });
+            App.Run(new[] { "RQ2" }, f =>
+            {
+                App.Expect<voucherlib.frmView>(v => { v.grid.Select(2, v.grid.Cols["so_ct"].Index); v.DialogResult = DialogResult.OK; });
+                App.Click("View");
+                Assert.Equal("RQ2A", vl.curVoucherID);
+            });
+        }
     }
 }

@@ -211,6 +211,9 @@ namespace VoucherTests
         /// <summary>Types text into a box as the user does: enter it, type, leave it (validation runs).</summary>
         public static void Type(Control box, string text)
         {
+            for (Control c = box; c.Parent != null; c = c.Parent)
+                if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
+            Application.DoEvents();
             box.Focus();
             Application.DoEvents();
             box.Text = text;

@@ -288,13 +288,13 @@ namespace voucher
             // The amount payable is goods plus tax minus discount. For example, 1,000 + 100 − 50 =
             // 1,050. It reads the header values that were just assigned above, so this statement
             // must stay after the sums.
-            voucherlib.voucherlib.drvPh["t_tt"] = (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt.Value = Public.Get_Single(voucherlib.voucherlib.drvPh["t_tien0"])
-                + Public.Get_Single(voucherlib.voucherlib.drvPh["t_thue"])
-                - Public.Get_Single(voucherlib.voucherlib.drvPh["t_ck"]);
+            voucherlib.voucherlib.drvPh["t_tt"] = (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt.Value = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"])
+                + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"])
+                - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck"]);
 
-            voucherlib.voucherlib.drvPh["t_tt_nt"] = (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt_Nt.Value = Public.Get_Single(voucherlib.voucherlib.drvPh["t_tien_nt0"])
-                + Public.Get_Single(voucherlib.voucherlib.drvPh["t_thue_nt"])
-                - Public.Get_Single(voucherlib.voucherlib.drvPh["t_ck_nt"]);
+            voucherlib.voucherlib.drvPh["t_tt_nt"] = (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt_Nt.Value = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt0"])
+                + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"])
+                - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
         }
         /// <summary>
         /// Tìm kiếm hóa đơn

@@ -320,7 +320,11 @@ namespace voucherlib
         /// <summary>Save: the chosen action sets the status, the change is stamped, then the form's Save checks and writes.</summary>
         public static void Save()
         {
-            foreach (FAGrid g in ListGridDetails) g.EndEdit();
+            foreach (FAGrid g in ListGridDetails)
+            {
+                g.EndEdit();
+                ((CurrencyManager)g.BindingContext[g.DataSource]).EndCurrentEdit();
+            }
             cmPh.EndCurrentEdit();
             string stt_rec = curVoucherID;
             if (cboAction != null && dtActions != null && cboAction.SelectedIndex >= 0 && cboAction.SelectedIndex < dtActions.Rows.Count)
@@ -347,7 +351,12 @@ namespace voucherlib
         public static void Cancel()
         {
             string stt_rec = curVoucherID;
-            foreach (FAGrid g in ListGridDetails) g.CancelEdit();
+            foreach (FAGrid g in ListGridDetails)
+            {
+                g.CancelEdit();
+                g.AllowAddNew = false;
+                ((CurrencyManager)g.BindingContext[g.DataSource]).CancelCurrentEdit();
+            }
             cmPh.CancelCurrentEdit();
             dsVoucher.RejectChanges();
             M_MODE = 'U';
@@ -514,7 +523,8 @@ namespace voucherlib
             string[] shown = { "so_ct", "ngay_ct", "ma_kh", "ten_kh", "t_tt", "ma_nt", "status", "dien_giai" };
             for (int j = 1; j < grid.Cols.Count; j++)
                 grid.Cols[j].Visible = Array.IndexOf(shown, grid.Cols[j].Name.ToLower()) >= 0;
-            grid.Select(position + 1, 1);
+            for (int j = 1; j < grid.Cols.Count; j++)
+                if (grid.Cols[j].Visible) { grid.Select(position + 1, j); break; }
         }
 
         public DataRowView Selected
