@@ -241,7 +241,7 @@ namespace VoucherTests
             Db.AddVoucher("RQ2B", "000002", new DateTime(2026, 12, 2), lines: new object[] { "VT01", 2, 1000 });
             App.Run(new[] { "RQ2" }, f =>
             {
-                App.Expect<voucherlib.frmView>(v => { v.grid.Select(2, v.grid.Cols["so_ct"].Index); v.DialogResult = DialogResult.OK; });
+                App.Expect<FA.Form.frmLookUp>(v => { v.grid.Select(2, v.grid.Cols["so_ct"].Index); v.DialogResult = DialogResult.OK; });
                 App.Click("View");
                 Assert.Equal("RQ2A", vl.curVoucherID);
             });

@@ -366,7 +366,8 @@ namespace voucherlib
         /// <summary>The list of the loaded vouchers; choosing one moves the form to it.</summary>
         public static void View()
         {
-            using (frmView f = new frmView(ListDataViews[0], cmPh.Position))
+            DataView headers = new DataView(ListDataTables[0], ListDataViews[0].RowFilter, ListDataViews[0].Sort, DataViewRowState.CurrentRows);
+            using (frmLookUp f = new frmLookUp(headers, "so_ct,ngay_ct,ma_kh,ten_kh,t_tt,ma_nt,status,dien_giai", SysMessage.Str("012")) { Position = cmPh.Position })
             {
                 if (f.ShowDialog(frmVoucher) == DialogResult.OK && f.Selected != null)
                     MoveTo(Public.Get_String(f.Selected["stt_rec"]));
@@ -487,49 +488,6 @@ namespace voucherlib
         public static void SetNotify(string text)
         {
             if (vlib != null) vlib.sbVoucher.Panels[0].Text = text;
-        }
-    }
-
-    /// <summary>The voucher list of View: the loaded headers; OK (Enter, double click) takes the current one.</summary>
-    public class frmView : FAForm
-    {
-        public FAGrid grid = new FAGrid();
-        public DataView dv;
-
-        private readonly int position;
-
-        public frmView(DataView headers, int position)
-        {
-            this.position = position;
-            dv = new DataView(headers.Table, headers.RowFilter, headers.Sort, DataViewRowState.CurrentRows);
-            Text = SysMessage.Str("012");
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(640, 400);
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
-            ok.SetBounds(6, 368, 80, 26);
-            grid.SetBounds(0, 0, 640, 360);
-            grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            grid.AllowEditing = grid.AllowAddNew = grid.AllowDelete = false;
-            grid.DoubleClick += (s, e) => { DialogResult = DialogResult.OK; };
-            Controls.Add(grid);
-            Controls.Add(ok);
-            AcceptButton = ok;
-            grid.SetDataBinding(dv, null);
-        }
-
-        protected override void OnShown(EventArgs e)
-        {
-            base.OnShown(e);
-            string[] shown = { "so_ct", "ngay_ct", "ma_kh", "ten_kh", "t_tt", "ma_nt", "status", "dien_giai" };
-            for (int j = 1; j < grid.Cols.Count; j++)
-                grid.Cols[j].Visible = Array.IndexOf(shown, grid.Cols[j].Name.ToLower()) >= 0;
-            for (int j = 1; j < grid.Cols.Count; j++)
-                if (grid.Cols[j].Visible) { grid.Select(position + 1, j); break; }
-        }
-
-        public DataRowView Selected
-        {
-            get { return grid.Row >= 1 && grid.Row <= dv.Count ? dv[grid.Row - 1] : null; }
         }
     }
 

@@ -131,14 +131,20 @@ namespace FA.Form
         }
 
         private readonly string fields;
+        /// <summary>The row (0-based) current when the list opens.</summary>
+        public int Position = -1;
 
-        protected override void OnLoad(EventArgs e)
+        protected override void OnShown(EventArgs e)
         {
-            base.OnLoad(e);
-            if (string.IsNullOrWhiteSpace(fields)) return;
-            string[] shown = fields.Split(',');
-            for (int j = 1; j < grid.Cols.Count; j++)
-                grid.Cols[j].Visible = Array.Exists(shown, f => f.Trim().Equals(grid.Cols[j].Name, StringComparison.OrdinalIgnoreCase));
+            base.OnShown(e);
+            if (!string.IsNullOrWhiteSpace(fields))
+            {
+                string[] shown = fields.Split(',');
+                for (int j = 1; j < grid.Cols.Count; j++)
+                    grid.Cols[j].Visible = Array.Exists(shown, f => f.Trim().Equals(grid.Cols[j].Name, StringComparison.OrdinalIgnoreCase));
+            }
+            for (int j = 1; j < grid.Cols.Count && Position >= 0; j++)
+                if (grid.Cols[j].Visible) { grid.Select(Position + 1, j); break; }
         }
 
         /// <summary>The row under the cursor, or the first when none is current.</summary>
