@@ -57,13 +57,17 @@ namespace FA.Data
             ConstructDataAdapter();
             DataTable dt = new DataTable(tableName);
             AffectedRecords = adapter.Fill(dt);
-            // New rows start with the table's own text and number columns empty rather than null.
-            foreach (string col in OwnColumns())
+            // New rows start with the table's own column defaults (plain literals such as '' or 1).
+            foreach (DataRow d in Sql.Query(Public.cn, "SELECT column_name, column_default FROM information_schema.columns " +
+                "WHERE table_schema = 'public' AND table_name = @p0 AND column_default IS NOT NULL", tableName.ToLower()).Rows)
             {
-                DataColumn c = dt.Columns[col];
-                if (c == null || c.Unique) continue;
-                if (c.DataType == typeof(string)) c.DefaultValue = "";
-                else if (c.DataType == typeof(decimal) || c.DataType == typeof(short) || c.DataType == typeof(int)) c.DefaultValue = Convert.ChangeType(0, c.DataType);
+                DataColumn c = dt.Columns[Public.Get_String(d[0])];
+                string literal = Public.Get_String(d[1]).Split(new[] { "::" }, StringSplitOptions.None)[0].Trim('(', ')', ' ');
+                decimal number;
+                if (c == null) continue;
+                if (literal.StartsWith("'")) c.DefaultValue = literal.Trim('\'');
+                else if (decimal.TryParse(literal, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out number))
+                    c.DefaultValue = Convert.ChangeType(number, c.DataType);
             }
             return dt;
         }
