@@ -83,6 +83,12 @@ namespace ReportStandIn
             Body.Text = doc.Render().Replace("\n", Environment.NewLine).Replace("\r\r", "\r");
             Controls.Add(Body);
         }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Body.Select(0, 0);   // the text box selects all its text when it first takes the focus
+        }
     }
 
     public static class ReportPrinter

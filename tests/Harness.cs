@@ -148,13 +148,10 @@ namespace VoucherTests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             if (!ui.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The program did not end.");
+            string pending = expected.Count > 0 ? expected.Peek().Key.Name : null;
+            expected.Clear();
             if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
-            if (expected.Count > 0)
-            {
-                string name = expected.Peek().Key.Name;
-                expected.Clear();
-                throw new Exception("Expected dialog never opened: " + name);
-            }
+            if (pending != null) throw new Exception("Expected dialog never opened: " + pending);
         }
 
         /// <summary>Handles the open modal dialogs; true when one was handled.</summary>

@@ -104,7 +104,11 @@ namespace voucherlib
         {
             MethodInfo mi = frmVoucher.GetType().GetMethod(method, Type.EmptyTypes);
             try { return mi.Invoke(frmVoucher, null); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
+            catch (TargetInvocationException ex)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
         }
 
         /// <summary>Moves to the current header: its lines only in view 1, its currency and rate, the form refreshed.</summary>

@@ -15,7 +15,12 @@ namespace FA.Form
                 {
                     string column = c.Name.Substring(prefix.Length);
                     Binding old = c.DataBindings["Value"];
-                    if (old != null) c.DataBindings.Remove(old);
+                    if (old != null)
+                    {
+                        // Mono keeps a removed binding listening to the control: stop it writing into its old row.
+                        old.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                        c.DataBindings.Remove(old);
+                    }
                     if (view.Table.Columns.Contains(column))
                         c.DataBindings.Add(new Binding("Value", view, view.Table.Columns[column].ColumnName, false, DataSourceUpdateMode.OnPropertyChanged));
                 }

@@ -45,6 +45,7 @@ namespace FA.Form
             this.filter = string.IsNullOrWhiteSpace(filter) ? "1=1" : filter;
             this.code = code;
             box.Validated += Box_Validated;
+            if (label != null) label.Value = Exact(Public.Get_String(box.Value).Trim()) is DataRowView drv ? NameOf(drv) : "";
         }
 
         public LookUpLib(FATextBox box, FALabel label, bool emptyShow, bool unknownShow, string code)
@@ -78,6 +79,15 @@ namespace FA.Form
             return drv.Row.Table.Columns.Contains(col) ? Public.Get_String(drv[col]) : "";
         }
 
+        /// <summary>The row whose code is exactly value, within the filter, or null.</summary>
+        private DataRowView Exact(string value)
+        {
+            DataRow def = Def;
+            DataTable dt = Sql.Query(Public.cn, string.Format("SELECT * FROM {0} WHERE ({1}) AND {2} = @p0",
+                Public.Get_String(def["table_name"]).Trim(), filter, Public.Get_String(def["key_field"]).Trim()), value);
+            return dt.Rows.Count > 0 ? dt.DefaultView[0] : null;
+        }
+
         private void Find(string value)
         {
             drvReturn = null;
@@ -88,9 +98,8 @@ namespace FA.Form
             string sql = string.Format("SELECT * FROM {0} WHERE ({1})", table, filter);
             if (value != "")
             {
-                DataTable exact = Sql.Query(Public.cn, sql + " AND " + key + " = @p0", value);
-                if (exact.Rows.Count > 0) { drvReturn = exact.DefaultView[0]; return; }
-                if (!unknownShow) return;
+                drvReturn = Exact(value);
+                if (drvReturn != null || !unknownShow) return;
             }
             else if (!emptyShow) return;
 

@@ -52,7 +52,9 @@ namespace FA.Global
         public static void CreatePublic()
         {
             M_LAN = Setting("Language") == "E" ? "E" : "V";
-            string baseDir = Path.GetDirectoryName(typeof(Public).Assembly.Location);
+            // CodeBase, not Location: a shadow-copying host (the test runner) loads the assembly
+            // from a copy that has no reports folder beside it.
+            string baseDir = Path.GetDirectoryName(new Uri(typeof(Public).Assembly.CodeBase).LocalPath);
             Rpts_Path = Path.Combine(baseDir, Setting("ReportsPath")) + Path.DirectorySeparatorChar;
             Print_Path = Path.Combine(baseDir, Setting("PrintFolder"));
             Options.Load();

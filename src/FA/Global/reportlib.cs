@@ -80,25 +80,40 @@ namespace FA.Global
             decimal value = System.Math.Round(Public.Get_Decimal(amount), 0, MidpointRounding.AwayFromZero);
             bool v = Public.M_LAN == "V";
             long n = (long)System.Math.Abs(value);
-            List<string> groups = new List<string>();
-            if (n == 0) groups.Add(v ? DigitsV[0] : SmallE[0]);
-            for (int i = 0; n > 0; i++, n /= 1000)
-            {
-                int g = (int)(n % 1000);
-                if (g == 0) continue;
-                string scale = v ? ScaleV(i) : ScalesE[i];
-                string words = v ? TripleV(g, n >= 1000) : TripleE(g);
-                groups.Insert(0, scale == "" ? words : words + " " + scale);
-            }
-            string text = (value < 0 ? (v ? "âm " : "minus ") : "") + string.Join(" ", groups) + (v ? " đồng" : " dong");
+            string words = n == 0 ? (v ? DigitsV[0] : SmallE[0]) : v ? ReadV(n, false) : ReadE(n);
+            string text = (value < 0 ? (v ? "âm " : "minus ") : "") + words + (v ? " đồng" : " dong");
             return char.ToUpper(text[0]) + text.Substring(1);
         }
 
-        private static string ScaleV(int group)
+        /// <summary>Vietnamese: groups of three up to a billion (tỷ), the part above read again before "tỷ".
+        /// higher: a part above precedes, so a group's zero hundreds are read ("không trăm").</summary>
+        private static string ReadV(long n, bool higher)
         {
-            string s = new[] { "", "nghìn", "triệu" }[group % 3];
-            for (int k = 0; k < group / 3; k++) s = (s + " tỷ").Trim();
-            return s;
+            const long Billion = 1000000000;
+            if (n >= Billion)
+            {
+                string head = ReadV(n / Billion, higher) + " tỷ";
+                return n % Billion == 0 ? head : head + " " + ReadV(n % Billion, true);
+            }
+            string[] scales = { "", " nghìn", " triệu" };
+            List<string> groups = new List<string>();
+            for (int i = 0; n > 0; i++, n /= 1000)
+            {
+                int g = (int)(n % 1000);
+                if (g > 0) groups.Insert(0, TripleV(g, higher || n >= 1000) + scales[i]);
+            }
+            return string.Join(" ", groups);
+        }
+
+        private static string ReadE(long n)
+        {
+            List<string> groups = new List<string>();
+            for (int i = 0; n > 0; i++, n /= 1000)
+            {
+                int g = (int)(n % 1000);
+                if (g > 0) groups.Insert(0, TripleE(g) + (ScalesE[i] == "" ? "" : " " + ScalesE[i]));
+            }
+            return string.Join(" ", groups);
         }
 
         /// <summary>Reads 0..999; full reads the hundreds even when zero (a group after a higher one).</summary>
