@@ -341,9 +341,6 @@ namespace voucher
             catch
             {
             }
-            // Replaces the header view with the browser's view. The view assigned by the caller is
-            // not the one iterated here.
-            ImportHeaderView = frmList.dv;
             // Line numbers step by 256. With no existing lines the first copied line gets -32768,
             // the next -32512, and so on.
             int ln0 = -32768;

@@ -39,6 +39,9 @@ namespace FA.Form
             grdLookUp.Dock = DockStyle.Fill;
             grdLookUp.AllowAddNew = grdLookUp.AllowDelete = false;
             Controls.Add(grdLookUp);
+            // The binding leaves the current row in edit (Mono), where a value the caller's key handling
+            // sets (a tick) stays pending and row filters miss it: that edit ends first.
+            grdLookUp.KeyUp += (s, e) => { if (cm != null) cm.EndCurrentEdit(); };
         }
 
         protected override void OnLoad(EventArgs e)
