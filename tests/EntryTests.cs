@@ -144,6 +144,15 @@ namespace VoucherTests
                 Assert.Equal("", vl.drvPh["dien_giai"]);
                 Assert.Equal(1, vl.ListDataViews[1].Count);
                 Assert.False(vl.dsVoucher.HasChanges());
+                App.Click("New");
+                App.Type(f.txtMa_Gd, "1");
+                AddLine("ma_vt", "VT01");
+                App.EditCell(Grid, Grid.Rows.Count - 1, "ma_vt", "VT02");
+                App.Click("Cancel");
+                Assert.Equal("RQ2A", vl.curVoucherID);
+                Assert.Equal(1, vl.ListDataViews[0].Count);
+                Assert.Equal(1, vl.ListDataViews[1].Count);
+                Assert.Null(vl.dsVoucher.GetChanges(DataRowState.Added));
             });
         }
 
