@@ -62,13 +62,17 @@ namespace FA.Form
             if (label != null) label.Value = drvReturn == null ? "" : NameOf(drvReturn);
         }
 
+        private DataRow def;
+
+        /// <summary>The look-up definition of code, read once.</summary>
         private DataRow Def
         {
             get
             {
+                if (def != null) return def;
                 DataTable dt = Sql.Query(Public.syscn, "SELECT * FROM lookupdef WHERE code = @p0", code);
                 if (dt.Rows.Count == 0) throw new ArgumentException("No look-up definition: " + code);
-                return dt.Rows[0];
+                return def = dt.Rows[0];
             }
         }
 
