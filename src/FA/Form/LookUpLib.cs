@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using FA.Form.Control;
 using FA.Global;
 
@@ -133,6 +134,8 @@ namespace FA.Form
             grid.SetBounds(0, 0, 560, 320);
             grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             grid.AllowEditing = grid.AllowAddNew = grid.AllowDelete = false;
+            // Enter chooses (the accept button) instead of moving down.
+            grid.KeyActionEnter = KeyActionEnum.None;
             grid.DoubleClick += (s, e) => { DialogResult = DialogResult.OK; };
             Controls.Add(grid);
             Controls.Add(ok);
@@ -153,8 +156,10 @@ namespace FA.Form
             if (!string.IsNullOrWhiteSpace(fields))
             {
                 string[] shown = fields.Split(',');
-                for (int j = 1; j < grid.Cols.Count; j++)
-                    grid.Cols[j].Visible = Array.Exists(shown, f => f.Trim().Equals(grid.Cols[j].Name, StringComparison.OrdinalIgnoreCase));
+                // Hiding a column moves it behind the shown ones: the columns are taken before.
+                Column[] all = new Column[grid.Cols.Count - 1];
+                for (int j = 1; j < grid.Cols.Count; j++) all[j - 1] = grid.Cols[j];
+                foreach (Column c in all) c.Visible = Array.Exists(shown, f => f.Trim().Equals(c.Name, StringComparison.OrdinalIgnoreCase));
             }
             for (int j = 1; j < grid.Cols.Count && Position >= 0; j++)
                 if (grid.Cols[j].Visible) { grid.Select(Position + 1, j); break; }

@@ -41,7 +41,10 @@ namespace FA.Form.Control
         {
             DataTable def = Sql.Query(Public.syscn, "SELECT * FROM griddef WHERE grid_id = @p0 ORDER BY stt", gridId);
             if (def.Rows.Count == 0) return;
-            for (int j = 1; j < Cols.Count; j++) Cols[j].Visible = false;
+            // Hiding a column moves it behind the shown ones: the columns are taken before.
+            Column[] all = new Column[Cols.Count - 1];
+            for (int j = 1; j < Cols.Count; j++) all[j - 1] = Cols[j];
+            foreach (Column c in all) c.Visible = false;
             int order = 0;
             foreach (DataRow dr in def.Rows)
             {
