@@ -161,8 +161,10 @@ namespace FA.Form
                 for (int j = 1; j < grid.Cols.Count; j++) all[j - 1] = grid.Cols[j];
                 foreach (Column c in all) c.Visible = Array.Exists(shown, f => f.Trim().Equals(c.Name, StringComparison.OrdinalIgnoreCase));
             }
-            for (int j = 1; j < grid.Cols.Count && Position >= 0; j++)
-                if (grid.Cols[j].Visible) { grid.Select(Position + 1, j); break; }
+            // The cursor starts on the given row, else the first, where the keys can move it.
+            grid.Focus();
+            for (int j = 1; j < grid.Cols.Count; j++)
+                if (grid.Cols[j].Visible) { grid.Select(System.Math.Max(Position, 0) + 1, j); break; }
         }
 
         /// <summary>The row under the cursor, or the first when none is current.</summary>
