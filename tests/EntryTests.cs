@@ -43,7 +43,9 @@ namespace VoucherTests
                 Assert.Equal("Nhà cung cấp 1", vl.drvPh["ten_kh"]);
                 Assert.Equal("Hà Nội", vl.drvPh["dia_chi"]);
                 AddLine("ma_vt", "VT02", "so_luong", "3", "gia_nt0", "1000");
-                Assert.Equal(1, vl.ListDataViews[1].Count);
+                AddLine("ma_vt", "VT01", "so_luong", "2");
+                AddLine("ma_vt", "VT01", "so_luong", "1");
+                Assert.Equal(3, vl.ListDataViews[1].Count);
                 Assert.Equal("HOP", Line(0)["dvt"]);
                 Assert.Equal(12m, Line(0)["he_so"]);
                 Assert.Equal(36m, Line(0)["so_luong1"]);
@@ -59,7 +61,8 @@ namespace VoucherTests
             Assert.Equal("0", ph.Rows[0]["status"]);
             Assert.Equal(1, ph.Rows[0]["user_id2"]);
             Assert.Equal(3000m, ph.Rows[0]["t_tt"]);
-            DataTable ct = Db.Query("SELECT * FROM ct67");
+            DataTable ct = Db.Query("SELECT * FROM ct67 ORDER BY ln");
+            Assert.Equal("VT02 VT01 VT01", string.Join(" ", ct.Rows.Cast<DataRow>().Select(r => r["ma_vt"])));
             Assert.Equal("1", ct.Rows[0]["so_ct"]);
             Assert.Equal("VT02", ct.Rows[0]["ma_vt"]);
             Assert.Equal("1", Db.Scalar("SELECT so_ct FROM dmct WHERE ma_ct = 'RQ2'"));
@@ -198,6 +201,12 @@ namespace VoucherTests
             App.Run(new[] { "RQ2" }, f =>
             {
                 App.Click("Edit");
+                // The lines show their definition (in VND the base-currency columns give way to the foreign ones); Tab visits them in that order.
+                string[] shown = App.Defined("ct67").Except(new[] { "gia0", "tien0", "ck", "thue" }).ToArray();
+                Assert.Equal(shown, App.Shown(Grid));
+                Assert.Equal("Duyệt", Grid.Cols["app_yn_i"].Caption);
+                Grid.Select(1, 1);
+                for (int i = 0; i < shown.Length; i++, App.Key(Grid, Keys.Tab)) Assert.Equal((1, shown[i]), (Grid.Row, Grid.Cols[Grid.Col].Name));
                 App.EditCell(Grid, 1, "dvt", "THUNG");
                 Assert.Equal(24m, Line(0)["he_so"]);
                 Assert.Equal(48m, Line(0)["so_luong1"]);
@@ -250,7 +259,7 @@ namespace VoucherTests
             Db.AddVoucher("RQ2B", "000002", new DateTime(2026, 12, 2), lines: new object[] { "VT01", 2, 1000 });
             App.Run(new[] { "RQ2" }, f =>
             {
-                App.Expect<FA.Form.frmLookUp>(v => { v.grid.Select(2, v.grid.Cols["so_ct"].Index); v.DialogResult = DialogResult.OK; });
+                App.Expect<FA.Form.frmLookUp>(v => { v.grid.Select(2, v.grid.Cols["so_ct"].Index); App.Key(v.grid, Keys.Enter); });
                 App.Click("View");
                 Assert.Equal("RQ2A", vl.curVoucherID);
             });

@@ -219,7 +219,7 @@ namespace VoucherTests
             Application.DoEvents();
         }
 
-        /// <summary>Types text into a grid cell (row in C1 numbering; the new-row line is Rows.Count - 1).</summary>
+        /// <summary>Types text into a grid cell as keys do: go to the cell, edit, type, Tab on (row in C1 numbering; the new-row line is Rows.Count - 1).</summary>
         public static void EditCell(FAGrid grid, int row, string column, string text)
         {
             DataGridView g = grid;
@@ -227,9 +227,23 @@ namespace VoucherTests
             g.CurrentCell = g.Rows[row - 1].Cells[grid.Cols[column].Index - 1];
             g.BeginEdit(true);
             g.EditingControl.Text = text;
-            g.EndEdit();
+            Key(g, Keys.Tab);
+        }
+
+        /// <summary>A key as the control's key handling gets it when it is no input for the focused box.</summary>
+        public static void Key(Control c, Keys key)
+        {
+            typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { key });
             Application.DoEvents();
         }
+
+        /// <summary>The grid's shown columns in the order the grid shows them (and Tab visits them).</summary>
+        public static string[] Shown(FAGrid grid) =>
+            ((DataGridView)grid).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name).ToArray();
+
+        /// <summary>The fields of a grid definition, in its order.</summary>
+        public static string[] Defined(string gridId) =>
+            Db.Query("SELECT field FROM griddef WHERE grid_id = @p0 ORDER BY stt", gridId).Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0]).Trim()).ToArray();
 
         public static void Assert(bool condition, string what)
         {

@@ -43,7 +43,17 @@ namespace VoucherTests
                 Assert.Equal("RQ2B", vl.curVoucherID);
                 App.Click("Edit");
                 App.Expect<frmFilter>(d => { Assert.Equal("NCC01", S(d.txtMa_Kh.Value)); d.DialogResult = DialogResult.OK; });
-                App.Expect<frmBrowse>(d => { Assert.Equal(10m, D(d.dvCt[0]["so_luong"])); d.dvPh[0]["tag"] = 1; d.DialogResult = DialogResult.OK; });
+                App.Expect<frmBrowse>(d =>
+                {
+                    Assert.Equal(App.Defined("PR1TranRQ2_PH"), App.Shown(d.grdPh));
+                    Assert.Equal(App.Defined("PR1TranRQ2"), App.Shown(d.grdCt));
+                    Assert.Equal(10m, D(d.dvCt[0]["so_luong"]));
+                    // Space on the tick cell ticks the header (and its lines), with no editor left open.
+                    d.grdPh.Select(1, d.grdPh.Cols["tag"].Index);
+                    Space(d.grdPh);
+                    Assert.Equal((1, 1, false), (FA.Global.Public.Get_Int(d.dvPh[0]["tag"]), FA.Global.Public.Get_Int(d.dvCt[0]["tag"]), d.grdPh.IsCurrentCellInEditMode));
+                    d.DialogResult = DialogResult.OK;
+                });
                 App.Menu("RetrieveItemsFromPR1");
                 Assert.Equal(1, vl.ListDataViews[1].Count);
                 DataRowView l = Line(0);
@@ -122,6 +132,15 @@ namespace VoucherTests
             XCloseDisplay(d);
             Application.DoEvents();
             Assert.Same(f, Form.ActiveForm);
+        }
+
+        /// <summary>Space pressed and let go on a grid, as the window's key messages bring it.</summary>
+        private static void Space(FAGrid g)
+        {
+            g.Focus();
+            foreach (int msg in new[] { 0x100, 0x102, 0x101 })
+                typeof(Control).GetMethod("ProcessKeyEventArgs", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(g, new object[] { Message.Create(g.Handle, msg, (IntPtr)Keys.Space, IntPtr.Zero) });
         }
 
         private static void Key(Control c, Keys k) =>
@@ -219,9 +238,10 @@ namespace VoucherTests
                 App.Click("Edit");
                 App.Expect<FAForm>(d =>
                 {
-                    DataView dv = (DataView)d.Controls.OfType<FAGrid>().Single().DataSource;
-                    Assert.Equal(2, dv.Count);
-                    dv[0]["tag"] = 1;
+                    FAGrid g = d.Controls.OfType<FAGrid>().Single();
+                    Assert.Equal(App.Defined("ImportFromBL"), App.Shown(g));
+                    Assert.Equal(2, ((DataView)g.DataSource).Count);
+                    App.EditCell(g, 1, "tag", "1");
                     d.DialogResult = DialogResult.OK;
                 });
                 App.Menu("RetrieveItemsFromOtherVoucher");
