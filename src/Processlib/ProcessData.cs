@@ -154,7 +154,7 @@ namespace Processlib
     /// <summary>
     /// The browse of an import: headers above and the current header's lines below (two grids), or
     /// the lines alone. Space ticks the current row; with AutoSelectCt a header's tick goes to its
-    /// lines; without MultiSelect one header at a time is ticked.
+    /// lines.
     /// </summary>
     public class frmBrowse : FAForm
     {
@@ -230,9 +230,6 @@ namespace Processlib
             if (e.Column.ColumnName != "tag") return;
             int tag = Public.Get_Int(e.ProposedValue);
             string stt_rec = Public.Get_String(e.Row["stt_rec"]).Replace("'", "''");
-            if (tag == 1 && !ProcessData.MultiSelect)
-                foreach (DataRow h in e.Row.Table.Rows)
-                    if (h != e.Row && Public.Get_Int(h["tag"]) == 1) h["tag"] = 0;
             if (ProcessData.AutoSelectCt)
                 foreach (DataRow l in dvCt.Table.Select("stt_rec = '" + stt_rec + "'")) l["tag"] = tag;
             grdCt.Refresh();
