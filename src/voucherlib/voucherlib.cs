@@ -187,7 +187,8 @@ namespace voucherlib
             sbVoucher.Panels.Add(new StatusBarPanel { Width = 100 });
             // The form's own controls move down below the toolbar.
             int h = tbVoucher.Height;
-            form.Height += h + sbVoucher.Height + 120;
+            // ClientSize, not Height: Mono puts the designer's ClientSize back when the form is created.
+            form.ClientSize = new Size(form.ClientSize.Width, form.ClientSize.Height + h + sbVoucher.Height + 120);
             foreach (System.Windows.Forms.Control c in form.Controls)
             {
                 if ((c.Anchor & AnchorStyles.Top) == 0) { c.Top -= sbVoucher.Height; continue; }

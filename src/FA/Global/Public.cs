@@ -78,6 +78,9 @@ namespace FA.Global
         public static void PrintError(Exception ex)
         {
             Console.Error.WriteLine(ex);
+            // An error thrown out of a dialog's message loop leaves messages of that loop queued
+            // (Mono); left there, they end the alert before it shows.
+            System.Windows.Forms.Application.DoEvents();
             Msg.Alert(ex.Message);
         }
 
