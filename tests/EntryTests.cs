@@ -27,11 +27,14 @@ namespace VoucherTests
         [Fact]
         public void NewVoucherIsEnteredAndSavedWithItsLinesPosted()
         {
+            Db.AddVoucher("RQ2A", "RQ0001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            Db.AddVoucher("RQ2B", "RQ0002", new DateTime(2026, 12, 5), lines: new object[] { "VT01", 1, 1000 });
+            Db.Exec("UPDATE dmct SET so_ct = 'RQ0009' WHERE ma_ct = 'RQ2'");
             App.Run(new[] { "RQ2" }, f =>
             {
                 App.Click("New");
                 Assert.Equal('A', vl.M_MODE);
-                Assert.Equal("1", vl.drvPh["so_ct"]);
+                Assert.Equal("RQ0010", vl.drvPh["so_ct"]);
                 Assert.Equal(DateTime.Today, vl.drvPh["ngay_ct"]);
                 Assert.Equal("VND", vl.drvPh["ma_nt"]);
                 Assert.Equal(1m, vl.drvPh["ty_gia"]);
@@ -42,27 +45,31 @@ namespace VoucherTests
                 App.Type(f.txtMa_Kh, "NCC01");
                 Assert.Equal("Nhà cung cấp 1", vl.drvPh["ten_kh"]);
                 Assert.Equal("Hà Nội", vl.drvPh["dia_chi"]);
-                AddLine("ma_vt", "VT02", "so_luong", "3", "gia_nt0", "1000");
+                // A date that moves the new voucher among the loaded ones.
+                App.Type(Box<FADateTime>(f, "txtNgay_Ct"), "03/12/2026");
+                Assert.Equal(new DateTime(2026, 12, 3), vl.drvPh["ngay_ct"]);
+                AddLine("ma_vt", "VT02", "so_luong", "3", "gia_nt0", "16777217");
                 Assert.Equal(1, vl.ListDataViews[1].Count);
                 Assert.Equal("HOP", Line(0)["dvt"]);
                 Assert.Equal(12m, Line(0)["he_so"]);
                 Assert.Equal(36m, Line(0)["so_luong1"]);
-                Assert.Equal(3000m, Line(0)["tien_nt0"]);
+                Assert.Equal(50331651m, Line(0)["tien_nt0"]);
                 Assert.Equal((short)-32768, Line(0)["ln"]);
-                Assert.Equal(3000m, FA.Global.Public.Get_Decimal(vl.drvPh["t_tt"]));
+                Assert.Equal(50331651m, FA.Global.Public.Get_Decimal(vl.drvPh["t_tt"]));
                 App.Click("Save");
                 Assert.Equal('U', vl.M_MODE);
             });
-            DataTable ph = Db.Query("SELECT * FROM ph67");
+            DataTable ph = Db.Query("SELECT * FROM ph67 WHERE so_ct = 'RQ0010'");
             Assert.Equal(1, ph.Rows.Count);
             Assert.Equal("NCC01", ph.Rows[0]["ma_kh"]);
             Assert.Equal("0", ph.Rows[0]["status"]);
             Assert.Equal(1, ph.Rows[0]["user_id2"]);
-            Assert.Equal(3000m, ph.Rows[0]["t_tt"]);
-            DataTable ct = Db.Query("SELECT * FROM ct67");
-            Assert.Equal("1", ct.Rows[0]["so_ct"]);
+            Assert.Equal(50331651m, ph.Rows[0]["t_tt"]);
+            Assert.Equal(1000m, Db.Scalar("SELECT t_tt FROM ph67 WHERE stt_rec = 'RQ2B'"));
+            DataTable ct = Db.Query("SELECT * FROM ct67 WHERE stt_rec = @p0", ph.Rows[0]["stt_rec"]);
+            Assert.Equal("RQ0010", ct.Rows[0]["so_ct"]);
             Assert.Equal("VT02", ct.Rows[0]["ma_vt"]);
-            Assert.Equal("1", Db.Scalar("SELECT so_ct FROM dmct WHERE ma_ct = 'RQ2'"));
+            Assert.Equal("RQ0010", Db.Scalar("SELECT so_ct FROM dmct WHERE ma_ct = 'RQ2'"));
         }
     
         [Fact]
@@ -133,8 +140,10 @@ namespace VoucherTests
         public void CancelPutsBackTheStoredValuesAndAddedLines()
         {
             Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            Db.AddVoucher("RQ2B", "000002", new DateTime(2026, 12, 5), lines: new object[] { "VT01", 1, 1000 });
             App.Run(new[] { "RQ2" }, f =>
             {
+                App.Click("Next");
                 App.Click("Edit");
                 App.Type(Box<FATextBox>(f, "txtDien_giai"), "changed");
                 AddLine("ma_vt", "VT01", "so_luong", "5");
@@ -142,6 +151,8 @@ namespace VoucherTests
                 App.Click("Cancel");
                 Assert.Equal('U', vl.M_MODE);
                 Assert.Equal("", vl.drvPh["dien_giai"]);
+                Assert.Equal("", Box<FATextBox>(f, "txtDien_giai").Text);
+                Assert.Equal(0m, FA.Global.Public.Get_Decimal(Box<FANumeric>(f, "txtT_So_Luong").Value));
                 Assert.Equal(1, vl.ListDataViews[1].Count);
                 Assert.False(vl.dsVoucher.HasChanges());
                 App.Click("New");
@@ -150,7 +161,7 @@ namespace VoucherTests
                 App.EditCell(Grid, Grid.Rows.Count - 1, "ma_vt", "VT02");
                 App.Click("Cancel");
                 Assert.Equal("RQ2A", vl.curVoucherID);
-                Assert.Equal(1, vl.ListDataViews[0].Count);
+                Assert.Equal(2, vl.ListDataViews[0].Count);
                 Assert.Equal(1, vl.ListDataViews[1].Count);
                 Assert.Null(vl.dsVoucher.GetChanges(DataRowState.Added));
             });
@@ -176,18 +187,11 @@ namespace VoucherTests
             Assert.Equal("2", Db.Scalar("SELECT status FROM ph67"));
             Assert.Equal("2", Db.Scalar("SELECT max(status) FROM ct67"));
             Assert.Equal(6m, Db.Scalar("SELECT sum(sl_duyet) FROM ct67"));
-        }
-
-        [Fact]
-        public void TotalsAboveSinglePrecisionStayExact()
-        {
-            Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 1, 16777217 });
-            App.Run(new[] { "RQ2" }, f =>
-            {
-                App.Click("Edit");
-                App.EditCell(Grid, 1, "so_luong", "3");
-                Assert.Equal(50331651m, FA.Global.Public.Get_Decimal(vl.drvPh["t_tt"]));
-            });
+            // Opened again with an approval lowered: Edit then Save changes no line.
+            Db.Exec("UPDATE ct67 SET sl_duyet = 2 WHERE ma_vt = 'VT02'");
+            App.Run(new[] { "RQ2" }, f => { App.Click("Edit"); App.Click("Save"); });
+            Assert.Equal(4m, Db.Scalar("SELECT sum(sl_duyet) FROM ct67"));
+            Assert.Equal("2", Db.Scalar("SELECT status FROM ph67"));
         }
 
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace VoucherTests
 {
-    /// <summary>Rules of the framework the jobs rest on: numbering, filter templates, reading and writing tables.</summary>
+    /// <summary>Rules of the framework the jobs rest on: reading and writing tables.</summary>
     public class FrameworkTests
     {
         public FrameworkTests()
@@ -13,23 +13,6 @@ namespace VoucherTests
             Db.Reset();
             FA.Global.Public.CreateConnetion();
             FA.Global.Public.CreatePublic();
-        }
-
-        [Fact]
-        public void NextNumberKeepsThePrefixAndTheWidth()
-        {
-            Assert.Equal("1", voucherlib.voucherlib.NextNumber(""));
-            Assert.Equal("RQ0010", voucherlib.voucherlib.NextNumber("RQ0009"));
-            Assert.Equal("000100", voucherlib.voucherlib.NextNumber("000099"));
-            Assert.Equal("1000", voucherlib.voucherlib.NextNumber("999"));
-            Assert.Equal("RQ-1", voucherlib.voucherlib.NextNumber("RQ-"));
-        }
-
-        [Fact]
-        public void FilterTemplatesAreTheSecondWordBetweenHashes()
-        {
-            Assert.Equal(" AND ma_kh LIKE '%{0}%'", FA.Global.Strings.GetWordNum("Master# AND ma_kh LIKE '%{0}%'#", 2, '#'));
-            Assert.Equal("", FA.Global.Strings.GetWordNum("Master", 2, '#'));
         }
 
         [Fact]

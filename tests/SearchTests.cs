@@ -61,19 +61,22 @@ namespace VoucherTests
             Search("txtStatus", "1"); Choose(1);
             Search("txtMa_Vt", "VT02", "txtMa_Kho", "K1");
             List<string> none = App.Answer(DialogResult.OK);
+            // The list cancelled: the form shows the first match with its lines.
+            Search("txtMa_Vt", "VT01"); App.Expect<FA.Form.frmLookUp>(d => d.DialogResult = DialogResult.Cancel);
 
             App.Run(new[] { "RQ2" }, f =>
             {
                 Assert.Equal("A,B,C,D", Loaded());
                 var got = new List<string>();
-                for (int i = 0; i < 9; i++)
+                for (int i = 0; i < 10; i++)
                 {
                     App.Click("Search");
                     got.Add(Loaded() + ">" + vl.curVoucherID);
                 }
-                Assert.Equal(new[] { "B,C>B", "C,D>D", "A,B>B", "C>C", "B,D>D", "A,D>D", "B>B", "A,C>C", "A,C>C" }, got);
-                Assert.Equal("12", f.Controls.Find("txtSo_Ct", true)[0].Text.Trim());
+                Assert.Equal(new[] { "B,C>B", "C,D>D", "A,B>B", "C>C", "B,D>D", "A,D>D", "B>B", "A,C>C", "A,C>C", "A,D>D" }, got);
+                Assert.Equal("100", f.Controls.Find("txtSo_Ct", true)[0].Text.Trim());
                 Assert.Equal(1, vl.ListDataViews[1].Count);
+                Assert.Equal("1/2", vl.vlib.sbVoucher.Panels[1].Text);
             });
             Assert.Equal("Không tìm thấy dữ liệu thỏa mãn điều kiện", none.Single());
         }

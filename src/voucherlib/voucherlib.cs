@@ -69,7 +69,8 @@ namespace voucherlib
                 views[i] = new DataView(ListDataTables[i]);
                 if (!first) views[i].RowFilter = ListDataViews[i].RowFilter;
             }
-            views[0].Sort = PhOrderDefault;
+            // The headers keep the order they were read in: a sorted live view would move the row
+            // being entered away from the header position, and the bound boxes would write into another.
             views[1].Sort = "ln";
             views[1].RowFilter = "stt_rec = ''";
             ListDataViews = views;
@@ -309,17 +310,11 @@ namespace voucherlib
             if (drvPh == null || !Allowed("edit")) return;
             if (!(bool)CallForm("Edit")) return;
             M_MODE = 'E';
-            SelectActionOfStatus();
+            // No action is chosen, so opening changes no line: choosing one runs the form's action rules
+            // on the lines, and the status then changes on save only when the user chooses an action.
+            if (cboAction != null) cboAction.SelectedIndex = -1;
             cmPh_PositionChanged(null, null);
             frmVoucherFirstControl.Focus();
-        }
-
-        private static void SelectActionOfStatus()
-        {
-            if (cboAction == null || dtActions == null) return;
-            string status = Public.Get_String(drvPh["status"]).Trim();
-            for (int i = 0; i < dtActions.Rows.Count; i++)
-                if (Public.Get_String(dtActions.Rows[i]["status"]).Trim() == status) { cboAction.SelectedIndex = i; return; }
         }
 
         /// <summary>Save: the chosen action sets the status, the change is stamped, then the form's Save checks and writes.</summary>
@@ -364,6 +359,10 @@ namespace voucherlib
             }
             cmPh.CancelCurrentEdit();
             dsVoucher.RejectChanges();
+            // The boxes read the stored values again (Mono refreshes them on its own only for the first
+            // header); the same values they write back while reading are dropped.
+            cmPh.Refresh();
+            dsVoucher.RejectChanges();
             M_MODE = 'U';
             MoveTo(stt_rec);
         }
@@ -376,6 +375,7 @@ namespace voucherlib
             {
                 if (f.ShowDialog(frmVoucher) == DialogResult.OK && f.Selected != null)
                     MoveTo(Public.Get_String(f.Selected["stt_rec"]));
+                else cmPh_PositionChanged(null, null);
             }
         }
 

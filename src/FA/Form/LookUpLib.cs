@@ -20,6 +20,8 @@ namespace FA.Form
         private readonly FALabel label;
         private readonly bool emptyShow, unknownShow;
         private readonly string filter, code;
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<FATextBox, LookUpLib> attached =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<FATextBox, LookUpLib>();
 
         public LookUpLib(string value, bool emptyShow, bool unknownShow, string filter, string code)
         {
@@ -44,6 +46,10 @@ namespace FA.Form
             this.unknownShow = unknownShow;
             this.filter = string.IsNullOrWhiteSpace(filter) ? "1=1" : filter;
             this.code = code;
+            // A box keeps one look-up: attaching again (a form loaded again) replaces the earlier one.
+            LookUpLib old;
+            if (attached.TryGetValue(box, out old)) { box.Validated -= old.Box_Validated; attached.Remove(box); }
+            attached.Add(box, this);
             box.Validated += Box_Validated;
             if (label != null) label.Value = Exact(Public.Get_String(box.Value).Trim()) is DataRowView drv ? NameOf(drv) : "";
         }

@@ -23,6 +23,7 @@ namespace FA.Global
             Button first = AddButton(question ? (v ? "&Có" : "&Yes") : "OK", question ? DialogResult.Yes : DialogResult.OK, 110);
             Button second = question ? AddButton(v ? "&Không" : "&No", DialogResult.No, 200) : first;
             AcceptButton = defaultButton == 2 ? second : first;
+            ActiveControl = (Button)AcceptButton;
             CancelButton = second;
         }
 
