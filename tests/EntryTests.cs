@@ -227,6 +227,7 @@ namespace VoucherTests
         public void CurrencyChangeSetsTheRateAndHeaderLookUpsFillNames()
         {
             Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
+            Db.Exec("UPDATE ct67 SET gia_nt = 2, tien_nt = 4");
             App.Run(new[] { "RQ2" }, f =>
             {
                 App.Click("Edit");
@@ -236,6 +237,8 @@ namespace VoucherTests
                 Assert.True(rate.Enabled);
                 App.Type(rate, "25000");
                 Assert.Equal(25000m, vl.drvPh["ty_gia"]);
+                Assert.Equal(50000m, FA.Global.Public.Get_Decimal(Line(0)["gia"]));
+                Assert.Equal(100000m, FA.Global.Public.Get_Decimal(Line(0)["tien"]));
                 App.Type(Box<FATextBox>(f, "txtMa_Nt"), "VND");
                 Assert.Equal(1m, vl.drvPh["ty_gia"]);
                 Assert.False(rate.Enabled);

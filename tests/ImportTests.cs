@@ -78,9 +78,9 @@ namespace VoucherTests
         private static void AddReceipt(string n)
         {
             Db.AddVoucher("RQ2A", "000001", Day, lines: new object[] { "VT03", 1, 1 });
-            Db.Exec("INSERT INTO ph7" + n + " (stt_rec, so_ct, ngay_ct, ma_kh, ten_kh, dia_chi, ma_nt, ty_gia, status) VALUES ('PN" + n + "', 'PN000" + n + "', @p0, 'NCC01', 'Supplier 1', 'Hà Nội', 'VND', 1, '1')", Day);
+            Db.Exec("INSERT INTO ph7" + n + " (stt_rec, so_ct, ngay_ct, ma_kh, ten_kh, dia_chi, ma_nt, ty_gia, status) VALUES (@p1, @p2, @p0, 'NCC01', 'Supplier 1', 'Hà Nội', 'VND', 1, '1')", Day, "PN" + n, "PN000" + n);
             Db.Exec("INSERT INTO ct7" + n + @" (stt_rec, ln, so_ct, ngay_ct, ma_vt, dvt, so_luong, gia_nt0, gia0, ma_ck, pt_ck, ma_thue, thue_suat, tk_vt, stt_rec_pr1, ln_pr1)
-                VALUES ('PN" + n + "', -32768, 'PN000" + n + "', @p0, 'VT01', 'CAI', 3, 2000, 2000, 'CK5', 5, 'T10', 10, '152', 'PR1A', -32768), ('PN" + n + "', -32512, 'PN000" + n + "', @p0, 'VT02', 'HOP', 2, 500, 500, '', 0, '', 0, '152', '', 0)", Day);
+                VALUES (@p1, -32768, @p2, @p0, 'VT01', 'CAI', 3, 2000, 2000, 'CK5', 5, 'T10', 10, '152', 'PR1A', -32768), (@p1, -32512, @p2, @p0, 'VT02', 'HOP', 2, 500, 500, '', 0, '', 0, '152', '', 0)", Day, "PN" + n, "PN000" + n);
             Db.Exec("INSERT INTO ct77 (stt_rec, ln, ma_vt, so_luong, po_khsx, gia_nt0, pt_ck, ma_thue, thue_suat) VALUES ('PR1A', -32768, 'VT01', 10, 'PO1', 1500, 5, 'T10', 10)");
         }
 

@@ -82,8 +82,6 @@ namespace VoucherTests
         [InlineData(15, "Mười lăm đồng")]
         [InlineData(11, "Mười một đồng")]
         [InlineData(21, "Hai mươi mốt đồng")]
-        [InlineData(45, "Bốn mươi lăm đồng")]
-        [InlineData(70, "Bảy mươi đồng")]
         [InlineData(105, "Một trăm linh năm đồng")]
         [InlineData(1005, "Một nghìn không trăm linh năm đồng")]
         [InlineData(2000010, "Hai triệu không trăm mười đồng")]

@@ -8,7 +8,6 @@ namespace FA.Global
     public class Session
     {
         public static int CurrUserId;
-        public static string CurrUserName = "";
         public static string DfUnit = "";
         public static bool Is_Admin;
     }
@@ -63,7 +62,6 @@ namespace FA.Global
             }
             DataRow dr = dt.Rows[0];
             Session.CurrUserId = Public.Get_Int(dr["user_id"]);
-            Session.CurrUserName = Public.Get_String(dr["user_name"]);
             Session.Is_Admin = Public.Get_Int(dr["is_admin"]) == 1;
             Session.DfUnit = Public.Get_String(dr["ma_dvcs"]).Trim();
             DialogResult = DialogResult.OK;

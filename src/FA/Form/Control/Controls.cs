@@ -173,19 +173,12 @@ namespace FA.Form.Control
         /// <summary>Selects the entry with that value.</summary>
         public FAList select
         {
-            get { return SelectedIndex >= 0 && SelectedIndex < list.Length ? list[SelectedIndex] : null; }
             set { if (value != null) Value = value.Value; }
         }
 
         /// <summary>Entries as "value|display", separated by AddItemSeparator.</summary>
         public string ItemsString
         {
-            get
-            {
-                string[] items = new string[list.Length];
-                for (int i = 0; i < list.Length; i++) items[i] = list[i].Value + "|" + list[i].Display;
-                return string.Join(AddItemSeparator.ToString(), items);
-            }
             set
             {
                 if (value == null) return;
