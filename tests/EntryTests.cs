@@ -50,7 +50,10 @@ namespace VoucherTests
                 Assert.Equal(new DateTime(2026, 12, 3), vl.drvPh["ngay_ct"]);
                 AddLine("ma_vt", "VT02", "so_luong", "3", "gia_nt0", "16777217");
                 AddLine("ma_vt", "VT01", "so_luong", "2");
-                AddLine("ma_vt", "VT01", "so_luong", "1");
+                // Enter on the new-row line adds the line and goes down to the next new-row line.
+                App.EditCell(Grid, Grid.Rows.Count - 1, "ma_vt", "VT01", Keys.Enter);
+                Assert.Equal(Grid.Rows.Count - 1, Grid.Row);
+                App.EditCell(Grid, Grid.Rows.Count - 2, "so_luong", "1");
                 Assert.Equal(3, vl.ListDataViews[1].Count);
                 Assert.Equal("HOP", Line(0)["dvt"]);
                 Assert.Equal(12m, Line(0)["he_so"]);

@@ -219,15 +219,15 @@ namespace VoucherTests
             Application.DoEvents();
         }
 
-        /// <summary>Types text into a grid cell as keys do: go to the cell, edit, type, Tab on (row in C1 numbering; the new-row line is Rows.Count - 1).</summary>
-        public static void EditCell(FAGrid grid, int row, string column, string text)
+        /// <summary>Types text into a grid cell as keys do: go to the cell, edit, type, Tab (or the key given) on (row in C1 numbering; the new-row line is Rows.Count - 1).</summary>
+        public static void EditCell(FAGrid grid, int row, string column, string text, Keys key = Keys.Tab)
         {
             DataGridView g = grid;
             g.Focus();
             g.CurrentCell = g.Rows[row - 1].Cells[grid.Cols[column].Index - 1];
             g.BeginEdit(true);
             g.EditingControl.Text = text;
-            Key(g, Keys.Tab);
+            Key(g, key);
         }
 
         /// <summary>A key as the control's key handling gets it when it is no input for the focused box.</summary>
