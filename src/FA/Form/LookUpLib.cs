@@ -162,10 +162,7 @@ namespace FA.Form
             if (!string.IsNullOrWhiteSpace(fields))
             {
                 string[] shown = fields.Split(',');
-                // Hiding a column moves it behind the shown ones: the columns are taken before.
-                Column[] all = new Column[grid.Cols.Count - 1];
-                for (int j = 1; j < grid.Cols.Count; j++) all[j - 1] = grid.Cols[j];
-                foreach (Column c in all) c.Visible = Array.Exists(shown, f => f.Trim().Equals(c.Name, StringComparison.OrdinalIgnoreCase));
+                grid.ShowColumns(name => Array.Exists(shown, f => f.Trim().Equals(name, StringComparison.OrdinalIgnoreCase)));
             }
             // The cursor starts on the given row, else the first, where the keys can move it.
             grid.Focus();

@@ -32,6 +32,15 @@ namespace FA.Form.Control
             SetDataBinding(dataSource, dataMember);
         }
 
+        /// <summary>Shows the columns whose name passes and hides the others.</summary>
+        public void ShowColumns(Predicate<string> shown)
+        {
+            // Hiding a column moves it behind the shown ones: the columns are taken before.
+            Column[] all = new Column[Cols.Count - 1];
+            for (int j = 1; j < Cols.Count; j++) all[j - 1] = Cols[j];
+            foreach (Column c in all) c.Visible = shown(c.Name);
+        }
+
         /// <summary>
         /// Shows the columns of the grid definition gridId in its order, with its captions (by
         /// language), widths, styles and editability; other columns are hidden. A grid with no
@@ -41,10 +50,7 @@ namespace FA.Form.Control
         {
             DataTable def = Sql.Query(Public.syscn, "SELECT * FROM griddef WHERE grid_id = @p0 ORDER BY stt", gridId);
             if (def.Rows.Count == 0) return;
-            // Hiding a column moves it behind the shown ones: the columns are taken before.
-            Column[] all = new Column[Cols.Count - 1];
-            for (int j = 1; j < Cols.Count; j++) all[j - 1] = Cols[j];
-            foreach (Column c in all) c.Visible = false;
+            ShowColumns(name => false);
             int order = 0;
             foreach (DataRow dr in def.Rows)
             {
