@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -48,8 +49,9 @@ namespace VoucherTests
                     Assert.Equal(App.Defined("PR1TranRQ2_PH"), App.Shown(d.grdPh));
                     Assert.Equal(App.Defined("PR1TranRQ2"), App.Shown(d.grdCt));
                     Assert.Equal(10m, D(d.dvCt[0]["so_luong"]));
-                    // Space on the tick cell ticks the header (and its lines), with no editor left open.
+                    // A click on the current tick cell opens no editor: Space then ticks the header (and its lines).
                     d.grdPh.Select(1, d.grdPh.Cols["tag"].Index);
+                    Click(d.grdPh, 1, "tag");
                     Space(d.grdPh);
                     Assert.Equal((1, 1, false), (FA.Global.Public.Get_Int(d.dvPh[0]["tag"]), FA.Global.Public.Get_Int(d.dvCt[0]["tag"]), d.grdPh.IsCurrentCellInEditMode));
                     d.DialogResult = DialogResult.OK;
@@ -143,6 +145,16 @@ namespace VoucherTests
                     .Invoke(g, new object[] { Message.Create(g.Handle, msg, (IntPtr)Keys.Space, IntPtr.Zero) });
         }
 
+        /// <summary>A left click on a grid cell, as the window's mouse messages bring it.</summary>
+        private static void Click(FAGrid g, int row, string col)
+        {
+            Rectangle r = g.GetCellDisplayRectangle(g.Cols[col].Index - 1, row - 1, false);
+            IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+            foreach (int msg in new[] { 0x201, 0x202 })
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(g, new object[] { Message.Create(g.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
+        }
+
         private static void Key(Control c, Keys k) =>
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(k) });
 
@@ -154,8 +166,12 @@ namespace VoucherTests
             {
                 OpenReceipts("RetrieveItemsFromPNA");
                 frmList l = frmList.FormList;
-                Key(l.grdLookUp, Keys.Space);
+                // A click on a header's tick cell ticks it, Space clears it again.
+                Click(l.grdLookUp, 1, "tag");
                 Assert.Equal(1, FA.Global.Public.Get_Int(frmList.dv[0]["tag"]));
+                Key(l.grdLookUp, Keys.Space);
+                Assert.Equal(0, FA.Global.Public.Get_Int(frmList.dv[0]["tag"]));
+                Click(l.grdLookUp, 1, "tag");
                 App.EditCell(voucher.voucher.gridLooUp1, 1, "tag", "1");
                 App.EditCell(voucher.voucher.gridLooUp1, 2, "tag", "1");
                 l.Menu.MenuItems[0].MenuItems[0].PerformClick();

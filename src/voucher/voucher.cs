@@ -292,6 +292,7 @@ namespace voucher
                 frmList.FormList.grdLookUp.Cols[j].AllowEditing = false;
             }
             frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyup);
+            frmList.FormList.grdLookUp.MouseClick += new MouseEventHandler(grdMouseClick);
 
             gridLooUp1 = new FAGrid();
             gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
