@@ -79,7 +79,7 @@ namespace VoucherTests
         }
     
         [Fact]
-        public void SaveIsStoppedByABlankFieldAnUnknownAccountOrAnApprovalAboveTheRequest()
+        public void SaveIsStoppedByABlankFieldAnUnknownAccountOrAnApprovalAboveTheRequestAndAFailedSavePostsNothing()
         {
             Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
             App.Run(new[] { "RQ2" }, f =>
@@ -100,7 +100,15 @@ namespace VoucherTests
                 App.Click("Save");
                 Assert.Equal("Số lượng duyệt lớn hơn số lượng yêu cầu!", approved.Single());
                 Assert.Equal('E', vl.M_MODE);
+                // A line the database refuses: the save fails and the header's new date is not posted to the lines.
+                Line(0)["sl_duyet"] = 0m;
+                App.Type(Box<FADateTime>(f, "txtNgay_Ct"), "05/12/2026");
+                App.EditCell(Grid, 1, "ma_kho", "KHO-QUA-DAI-12345678");
+                var failed = App.Answer(DialogResult.OK);
+                App.Click("Save");
+                Assert.StartsWith("Lỗi khi lưu: ", failed.Single());
             });
+            Assert.Equal(new DateTime(2026, 12, 1), Db.Scalar("SELECT ngay_ct FROM ct67"));
             Assert.Equal(0m, Db.Scalar("SELECT sl_duyet FROM ct67"));
             Assert.Equal("152", Db.Scalar("SELECT tk_vt FROM ct67"));
         }
@@ -204,7 +212,7 @@ namespace VoucherTests
         public void LineRulesConvertUnitsAndComputeTaxDiscountAndDeliveryDates()
         {
             Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT02", 2, 1000, "VT01", 1, 10 });
-            Db.Exec("UPDATE ct67 SET dvt = 'HOP', he_so = 12, so_luong1 = 24 WHERE ma_vt = 'VT02'");
+            Db.Exec("UPDATE ct67 SET dvt = 'HOP', he_so = 12, so_luong1 = 24 WHERE ma_vt = 'VT02'; INSERT INTO dmqddvt (ma_vt, dvt, he_so) VALUES ('VT03', 'KG', 0)");
             App.Run(new[] { "RQ2" }, f =>
             {
                 App.Click("Edit");
@@ -232,6 +240,11 @@ namespace VoucherTests
                 AddLine("ma_vt", "VT01");
                 Assert.Equal((short)-32256, Line(2)["ln"]);
                 Assert.Equal(DateTime.Today, ((DateTime)Line(2)["ngay_tra_hang"]).Date);
+                // An item without a conversion, then a unit whose factor is zero: the factor counts as 1.
+                App.EditCell(Grid, 2, "ma_vt", "VT03");
+                Assert.Equal((1m, 1m), (Line(1)["he_so"], Line(1)["so_luong1"]));
+                App.EditCell(Grid, 2, "dvt", "KG");
+                Assert.Equal((1m, 1m), (Line(1)["he_so"], Line(1)["so_luong1"]));
             });
         }
 
@@ -239,7 +252,7 @@ namespace VoucherTests
         public void CurrencyChangeSetsTheRateAndHeaderLookUpsFillNames()
         {
             Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
-            Db.Exec("UPDATE ct67 SET gia_nt = 2, tien_nt = 4");
+            Db.Exec("UPDATE ct67 SET gia_nt0 = 2, tien_nt0 = 4");
             App.Run(new[] { "RQ2" }, f =>
             {
                 App.Click("Edit");
@@ -249,8 +262,9 @@ namespace VoucherTests
                 Assert.True(rate.Enabled);
                 App.Type(rate, "25000");
                 Assert.Equal(25000m, vl.drvPh["ty_gia"]);
-                Assert.Equal(50000m, FA.Global.Public.Get_Decimal(Line(0)["gia"]));
-                Assert.Equal(100000m, FA.Global.Public.Get_Decimal(Line(0)["tien"]));
+                Assert.Equal(50000m, FA.Global.Public.Get_Decimal(Line(0)["gia0"]));
+                Assert.Equal(100000m, FA.Global.Public.Get_Decimal(Line(0)["tien0"]));
+                Assert.Equal(100000m, FA.Global.Public.Get_Decimal(vl.drvPh["t_tien0"]));
                 App.Type(Box<FATextBox>(f, "txtMa_Nt"), "VND");
                 Assert.Equal(1m, vl.drvPh["ty_gia"]);
                 Assert.False(rate.Enabled);

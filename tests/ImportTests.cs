@@ -38,7 +38,8 @@ namespace VoucherTests
             Db.AddVoucher("RQ2B", "000002", Day, lines: new object[] { "VT01", 1, 1 });
             Db.Exec("INSERT INTO ph77 (stt_rec, ma_ct, ma_dvcs, so_ct, ngay_ct, ma_kh, dia_chi, ma_nt, ty_gia, status) VALUES ('PR1A', 'PR1', 'CTY', 'PR0001', @p0, 'NCC01', 'Hà Nội', 'VND', 1, '1')", Day);
             Db.Exec(@"INSERT INTO ct77 (stt_rec, ln, so_ct, ngay_ct, ma_vt, dvt, ma_kho, so_luong, gia_mua_nt, gia_mua, ma_thue, thue_suat, ma_ck, pt_ck, po_khsx, dau_tuan, tk_vt)
-                VALUES ('PR1A', -32768, 'PR0001', @p0, 'VT02', 'HOP', 'K2', 10, 1000, 1000, 'T10', 10, 'CK5', 5, 'PO1', 'W1', '152')", Day);
+                VALUES ('PR1A', -32768, 'PR0001', @p0, 'VT02', 'HOP', 'K2', 10, 1000, 1000, 'T10', 10, 'CK5', 5, 'PO1', 'W1', '152'),
+                       ('PR1A', -32512, 'PR0001', @p0, 'VT01', 'CAI', 'K1', 2, 100, 100, '', 0, '', 0, '', '', '152')", Day);
             App.Run(new[] { "RQ2" }, f =>
             {
                 Assert.Equal("RQ2B", vl.curVoucherID);
@@ -57,18 +58,19 @@ namespace VoucherTests
                     d.DialogResult = DialogResult.OK;
                 });
                 App.Menu("RetrieveItemsFromPR1");
-                Assert.Equal(1, vl.ListDataViews[1].Count);
+                Assert.Equal(2, vl.ListDataViews[1].Count);
+                Assert.Equal((1m, 2m), (D(Line(1)["he_so"]), D(Line(1)["so_luong1"])));
                 DataRowView l = Line(0);
                 Assert.Equal(("VT02", "PR1A", -32768, "PR0001", "PO1"), (S(l["ma_vt"]), S(l["stt_rec_pr1"]), (int)FA.Global.Public.Get_Int(l["ln_pr1"]), S(l["so_ct_pr1"]), S(l["po_khsx"])));
                 Assert.Equal(new[] { 10m, 12m, 120m, 1000m, 10000m, 10000m, 500m, 1000m },
                     new[] { "so_luong", "he_so", "so_luong1", "gia0", "tien_nt0", "tien0", "ck", "thue" }.Select(c => D(l[c])));
-                Assert.Equal(10500m, D(vl.drvPh["t_tt"]));
+                Assert.Equal(10700m, D(vl.drvPh["t_tt"]));
                 // The user takes 4 of the 10 and saves.
                 App.EditCell(vl.ListGridDetails[0], 1, "so_luong", "4");
                 App.Click("Save");
                 Assert.Equal('U', vl.M_MODE);
-                DataTable saved = Db.Query("SELECT stt_rec_pr1, ln_pr1, so_luong, tien0 FROM ct67 WHERE stt_rec = 'RQ2B'");
-                Assert.Equal(1, saved.Rows.Count);
+                DataTable saved = Db.Query("SELECT stt_rec_pr1, ln_pr1, so_luong, tien0 FROM ct67 WHERE stt_rec = 'RQ2B' ORDER BY ln");
+                Assert.Equal(2, saved.Rows.Count);
                 Assert.Equal(("PR1A", -32768, 4m), (S(saved.Rows[0][0]), (int)(short)saved.Rows[0][1], D(saved.Rows[0][2])));
 
                 // Another request is offered only the 6 that remain; Cancel leaves it as it was.
@@ -102,8 +104,8 @@ namespace VoucherTests
             Assert.Equal(2, vl.ListDataViews[1].Count);
             Assert.Equal(("PN" + n, "PN000" + n, "NCC01"), (S(vl.drvPh["stt_rec_dh"]), S(vl.drvPh["so_dh"]), S(vl.drvPh["ma_kh"])));
             Assert.Equal(("VT01", "PO1", "PN" + n, "PN000" + n, -32768), (S(Line(0)["ma_vt"]), S(Line(0)["po_khsx"]), S(Line(0)["stt_rec_dh"]), S(Line(0)["so_dh"]), FA.Global.Public.Get_Int(Line(0)["ln_dh"])));
-            Assert.Equal(new[] { 3m, 6000m, 6000m, 300m, 600m, 2m, 24m, 1000m },
-                new[] { D(Line(0)["so_luong"]), D(Line(0)["tien_nt0"]), D(Line(0)["tien0"]), D(Line(0)["ck"]), D(Line(0)["thue"]), D(Line(1)["so_luong"]), D(Line(1)["so_luong1"]), D(Line(1)["tien0"]) });
+            Assert.Equal(new[] { 3m, 3m, 6000m, 6000m, 300m, 600m, 2m, 24m, 1000m },
+                new[] { D(Line(0)["so_luong"]), D(Line(0)["so_luong1"]), D(Line(0)["tien_nt0"]), D(Line(0)["tien0"]), D(Line(0)["ck"]), D(Line(0)["thue"]), D(Line(1)["so_luong"]), D(Line(1)["so_luong1"]), D(Line(1)["tien0"]) });
             Assert.Equal(7300m, D(vl.drvPh["t_tt"]));
             App.Click("Save");
             DataTable saved = Db.Query("SELECT ma_vt, stt_rec_dh, ln_dh, tien0 FROM ct67 WHERE stt_rec = 'RQ2A' ORDER BY ln");
@@ -210,29 +212,32 @@ namespace VoucherTests
             Db.AddVoucher("RQ2A", "000001", Day, lines: new object[] { "VT03", 1, 1 });
             Db.Exec("INSERT INTO phqc (stt_rec, ma_dvcs, so_ct, ngay_ct, ma_kh, ten_kh, dia_chi, ma_bp, status) VALUES ('QC1A', 'CTY', 'QC0001', @p0, 'NCC01', 'Supplier 1', 'Huế', 'BP1', '2')", Day);
             Db.Exec(@"INSERT INTO ctqc (stt_rec, ln, so_ct, ngay_ct, ma_vt, dvt, sl_tra, loai_vt_xuat, po_khsx, stt_rec_pr1, ln_pr1, stt_rec_dh, so_dh, ln_dh)
-                VALUES ('QC1A', -32768, 'QC0001', @p0, 'VT02', 'HOP', 4, 'A', 'PO9', 'PR1A', -32768, 'DH1', 'DH0001', 5)", Day);
-            Db.Exec("INSERT INTO ct77 (stt_rec, ln, so_ct, ma_vt, so_luong, gia_nt0, ma_ck, pt_ck, ma_thue, thue_suat) VALUES ('PR1A', -32768, 'PR0001', 'VT02', 10, 1500, '', 5, 'T10', 10)");
+                VALUES ('QC1A', -32768, 'QC0001', @p0, 'VT02', 'HOP', 4, 'A', 'PO9', 'PR1A', -32768, 'DH1', 'DH0001', 5),
+                       ('QC1A', -32512, 'QC0001', @p0, 'VT01', 'CAI', 1, 'A', '', 'PR1A', -32512, 'DH1', 'DH0001', 6)", Day);
+            Db.Exec("INSERT INTO ct77 (stt_rec, ln, so_ct, ma_vt, so_luong, gia_nt0, ma_ck, pt_ck, ma_thue, thue_suat) VALUES ('PR1A', -32768, 'PR0001', 'VT02', 10, 1500, '', 5, 'T10', 10), ('PR1A', -32512, 'PR0001', 'VT01', 1, 10, '', 0, '', 0)");
             Db.Exec("UPDATE dmct SET ma_ck = 'CK5' WHERE ma_ct = 'RQ2'");
             try
             {
                 App.Run(new[] { "RQ2" }, f =>
                 {
                     App.Click("Edit");
-                    App.Expect<frmBrowse>(d => { Assert.Equal(4m, D(d.dvCt[0]["so_luong"])); d.dvCt[0]["tag"] = 1; d.DialogResult = DialogResult.OK; });
+                    App.Expect<frmBrowse>(d => { Assert.Equal(4m, D(d.dvCt[0]["so_luong"])); d.dvCt[0]["tag"] = d.dvCt[1]["tag"] = 1; d.DialogResult = DialogResult.OK; });
                     App.Menu("RetrieveItemsFromQC1");
-                    Assert.Equal(1, vl.ListDataViews[1].Count);
+                    Assert.Equal(2, vl.ListDataViews[1].Count);
+                    Assert.Equal((1m, 1m), (D(Line(1)["he_so"]), D(Line(1)["so_luong1"])));
                     DataRowView l = Line(0);
                     Assert.Equal("VT02 QC1A QC0001 DH1 DH0001 PR1A PR0001 CK5 A PO9", string.Join(" ",
                         new[] { "ma_vt", "stt_rec_qc1", "so_ct_qc1", "stt_rec_dh", "so_dh", "stt_rec_pr1", "so_ct_pr1", "ma_ck", "loai_vt_xuat", "po_khsx" }.Select(c => S(l[c]))));
                     Assert.Equal(new[] { 4m, 48m, 1500m, 6000m, 6000m, 300m, 600m }, new[] { "so_luong", "so_luong1", "gia0", "tien_nt0", "tien0", "ck", "thue" }.Select(c => D(l[c])));
-                    Assert.Equal(6300m, D(vl.drvPh["t_tt"]));
+                    Assert.Equal(6310m, D(vl.drvPh["t_tt"]));
                     // The import brings no inventory account: Save asks for it and the user enters it.
                     var msg = App.Answer(DialogResult.OK);
                     App.Click("Save");
                     Assert.Equal("Vật tư VT02 chưa có tài khoản kho", msg.Single());
                     App.EditCell(vl.ListGridDetails[0], 1, "tk_vt", "152");
+                    App.EditCell(vl.ListGridDetails[0], 2, "tk_vt", "152");
                     App.Click("Save");
-                    DataTable saved = Db.Query("SELECT stt_rec_qc1, ln_qc1, stt_rec_dh, ln_dh, stt_rec_pr1, so_luong FROM ct67 WHERE stt_rec = 'RQ2A'");
+                    DataTable saved = Db.Query("SELECT stt_rec_qc1, ln_qc1, stt_rec_dh, ln_dh, stt_rec_pr1, so_luong FROM ct67 WHERE stt_rec = 'RQ2A' ORDER BY ln");
                     Assert.Equal("QC1A -32768 DH1 5 PR1A 4", string.Join(" ", saved.Rows[0].ItemArray.Select(v => v is decimal m ? m.ToString("0") : S(v))));
                 });
             }

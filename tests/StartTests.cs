@@ -33,15 +33,18 @@ namespace VoucherTests
         }
 
         [Fact]
-        public void ARecordKeyLoadsExactlyThatVoucher()
+        public void ARecordKeyLoadsExactlyThatVoucherInTheUnitsOfTheUser()
         {
+            Db.Exec("INSERT INTO users (user_id, user_name, password, is_admin, ma_dvcs, dvcs_rights) VALUES (3, 'kt', 'pw', 0, 'CTY', 'CTY,CN2'); INSERT INTO user_rights VALUES (3, 'PORequest2', 'read')");
             Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT01", 2, 1000 });
             Db.AddVoucher("RQ2C", "000003", new DateTime(2026, 12, 6), ma_dvcs: "CN2", lines: new object[] { "VT01", 1, 1 });
+            Db.AddVoucher("RQ2D", "000004", new DateTime(2026, 12, 6), ma_dvcs: "CN3", lines: new object[] { "VT01", 1, 1 });
             App.Run(new[] { "RQ2", "RQ2C" }, f =>
             {
                 Assert.Equal(1, vl.ListDataViews[0].Count);
                 Assert.Equal("RQ2C", vl.curVoucherID);
-            });
+            }, "kt", "pw");
+            App.Run(new[] { "RQ2", "RQ2D" }, f => Assert.Equal(0, vl.ListDataViews[0].Count), "kt", "pw");
         }
 
         [Fact]
@@ -55,6 +58,7 @@ namespace VoucherTests
                 Assert.Equal(1, vl.ListDataViews[0].Count);
                 Assert.Equal("RQ2B", vl.curVoucherID);
             }, "nv", "pw");
+            App.Run(new[] { "RQ2", "RQ2A" }, f => Assert.Equal(0, vl.ListDataViews[0].Count), "nv", "pw");
         }
 
         [Fact]

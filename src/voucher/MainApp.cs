@@ -55,19 +55,19 @@ public class MainApp
                 string phWhere = "";
 
                 // A record key from the command line is quoted and its single quotes doubled
-                // before it goes into the filter. Opening by key skips the unit and owner filters,
-                // so the one voucher loads whatever its unit.
-                if (stt_rec != string.Empty) phWhere = string.Format("status <> '*' AND stt_rec = '{0}'", stt_rec.Replace("'", "''"));
+                // before it goes into the filter. Opening by key keeps to the units the user has
+                // rights on, so the one voucher loads from any of them.
+                if (stt_rec != string.Empty) phWhere = string.Format("status <> '*' AND stt_rec = '{0}' AND inlist(ma_dvcs,'{1}')", stt_rec.Replace("'", "''"), SmRightsLib.VoucherRights.GetBranchRights().Replace("'", "''"));
                 else
                 {
                     phWhere = string.Format("status <> '*'");
                     phWhere += string.Format(" AND ma_dvcs = '{0}'", FA.Global.Session.DfUnit);
-                    if (!FA.Global.Security.CheckRights("read"))
-                    {
-                        // Without read rights the user sees only vouchers whose user_id0 is their
-                        // own id.
-                        phWhere += string.Format(" AND user_id0 = {0}", FA.Global.Session.CurrUserId);
-                    }
+                }
+                if (!FA.Global.Security.CheckRights("read"))
+                {
+                    // Without read rights the user sees only vouchers whose user_id0 is their
+                    // own id.
+                    phWhere += string.Format(" AND user_id0 = {0}", FA.Global.Session.CurrUserId);
                 }
 
                 voucher frmVoucher = new voucher();

@@ -81,9 +81,9 @@ namespace voucher
                     //kiểm tra hệ số quy đổi
                     decimal he_so = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[j]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[j]["dvt"]) + "'"));
 
-                    // A missing unit-conversion row reads as 0. The stored factor then falls back
-                    // to 1, so quantities are not zeroed.
-                    tmp["he_so"] = (he_so == 0) ? 1 : he_so;
+                    // A missing unit-conversion row reads as 0. The factor then falls back to 1,
+                    // so quantities are not zeroed.
+                    tmp["he_so"] = he_so = (he_so == 0) ? 1 : he_so;
                     tmp["so_dh"] = ImportDetailView[j]["so_dh"];
                     tmp["stt_rec_dh"] = stt_rec;
                     tmp["ln_dh"] = ImportDetailView[j]["ln"];
@@ -298,7 +298,7 @@ namespace voucher
                     tmp["he_so"] = he_so;
                     //kiểm tra hệ số quy đổi
                     he_so = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[j]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[j]["dvt"]) + "'"));
-                    tmp["he_so"] = (he_so == 0) ? 1 : he_so;
+                    tmp["he_so"] = he_so = (he_so == 0) ? 1 : he_so;
                     
                     string ma_kho = Public.Get_String(ImportDetailView[j]["ma_kho"]);
                     // An empty warehouse falls back to ma_kho_imp.
@@ -579,6 +579,7 @@ namespace voucher
                     ma_ct += 256;
                 }
             }
+            f.Dispose();
 
             // The grid layout and header bindings are reapplied whether OK or Cancel was chosen.
             voucherLib.SetGridDefine(voucherLib.Ma_Ct, "ct67", voucherLib.ListGridDetails[0]);

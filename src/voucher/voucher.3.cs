@@ -62,12 +62,10 @@ namespace voucher
                         r["ma_vt"] = Ma_vt = Public.Get_String(LookUpLib.drvReturn["ma_vt"]);
                         r["ten_vt"] = LookUpLib.drvReturn["ten_vt"];
                         r["dvt"] = Dvt = Public.Get_String(LookUpLib.drvReturn["dvt"]);
-                        // A conversion factor of zero, or no row in dmqddvt, is stored as 1 so
-                        // that the converted quantity is never forced to zero. The local He_So
-                        // keeps the raw value, so the so_luong1 written just below can still be
-                        // zero.
+                        // A conversion factor of zero, or no row in dmqddvt, is taken as 1 so
+                        // that the converted quantity is never forced to zero.
                         He_So = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + QuoteValue(Ma_vt) + "' and dvt = '" + QuoteValue(Dvt) + "'"));
-                        r["he_so"] = He_So == 0 ? 1 :He_So;
+                        r["he_so"] = He_So = He_So == 0 ? 1 :He_So;
                         r["tk_vt"] = LookUpLib.drvReturn["tk_vt"];
                         r["tk_ck"] = LookUpLib.drvReturn["tk_ck"];
                         r["ma_kho"] = LookUpLib.drvReturn["ma_kho"];
@@ -94,7 +92,7 @@ namespace voucher
                         // database value replaces the one returned by the lookup row, and zero
                         // again becomes 1.
                         He_So = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + QuoteValue(Ma_vt) + "' and dvt = '" + QuoteValue(Dvt) + "'"));
-                        r["he_so"] = He_So == 0 ? 1 : He_So;
+                        r["he_so"] = He_So = He_So == 0 ? 1 : He_So;
                         So_luong1 = So_Luong * He_So;
                         r["so_luong1"] = So_luong1;
 
@@ -340,11 +338,12 @@ namespace voucher
                 for (int index = 0; index < voucherlib.voucherlib.ListDataViews[1].Count; ++index)
                 {
                     DataRowView drvOd = voucherlib.voucherlib.ListDataViews[1][index];
-                    decimal _gia_nt = Public.Get_Decimal(drvOd["gia_nt"]);
-                    drvOd["gia"] = (object)Math.Round(_gia_nt * num, Options.Int("M_ROUND_GIA"));
-                    decimal _tien_nt = Public.Get_Decimal(drvOd["tien_nt"]);
-                    drvOd["tien"] = (object)Math.Round(_tien_nt * num, Options.Int("M_ROUND_TIEN"));
+                    decimal _gia_nt = Public.Get_Decimal(drvOd["gia_nt0"]);
+                    drvOd["gia0"] = (object)Math.Round(_gia_nt * num, Options.Int("M_ROUND_GIA"));
+                    decimal _tien_nt = Public.Get_Decimal(drvOd["tien_nt0"]);
+                    drvOd["tien0"] = (object)Math.Round(_tien_nt * num, Options.Int("M_ROUND_TIEN"));
                 }
+                UpdateTotal();
             }
         }
         /// <summary>

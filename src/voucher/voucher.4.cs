@@ -143,6 +143,7 @@ namespace voucher
                 if (Public.Get_Single(drv["so_luong"]) < Public.Get_Single(drv["sl_duyet"]))
                 {
                     Msg.Alert(string.Format("Số lượng duyệt lớn hơn số lượng yêu cầu!"));
+                    voucherlib.voucherlib.SetNotify("");
                     return false;
                 }
             }
@@ -271,7 +272,7 @@ namespace voucher
                 // Yes opens a preview. Any other non-cancel result prints printcount copies.
                 if (dlr == DialogResult.Yes) Global.reportlib.ShowReport(); else Global.reportlib.PrintReport(printcount);
             }
-
+            frm.Dispose();
         }
         public void Print2()
         {
@@ -332,6 +333,7 @@ namespace voucher
                 int printcount = Public.Get_Int(frm.txtSo_Lien.Value);
                 if (dlr == DialogResult.Yes) Global.reportlib.ShowReport(); else Global.reportlib.PrintReport(printcount);
             }
+            frm.Dispose();
         }
 
         #region [GetLnDetail]

@@ -110,7 +110,7 @@ namespace voucher
                 // ------------------------------------------------------------
                 if (voucherlib.voucherlib.Ma_Nt == FA.Global.Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
                 {
-                    gia0 = gia_nt0 = FA.Global.Math.Round(gia_nt0, FA.Global.Options.Int("M_ROUND_GIA_NT"));
+                    gia0 = gia_nt0 = FA.Global.Math.Round(gia_nt0, FA.Global.Options.Int("M_ROUND_GIA"));
                     tien_nt0 = tien0 = FA.Global.Math.Round(tien_nt0, FA.Global.Options.Int("M_ROUND_TIEN"));
 
                 }

@@ -395,8 +395,8 @@ namespace voucher
                     // Looks up the unit conversion factor for this item and unit. Quotes are
                     // doubled so codes containing an apostrophe do not break the filter.
                     decimal he_so      = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + Convert.ToString(ImportDetailView[j1]["ma_vt"]).Replace("'", "''") + "' and dvt = '" + Convert.ToString(ImportDetailView[j1]["dvt"]).Replace("'", "''") + "'"));
-                    // A missing or zero factor is stored as 1, so the stored factor is never zero.
-                    drNew["he_so"]     = he_so == 0 ? 1 : he_so;
+                    // A missing or zero factor is taken as 1, so the factor is never zero.
+                    drNew["he_so"]     = he_so = he_so == 0 ? 1 : he_so;
                     
                     drNew["so_ct_pr1"] = ImportDetailView[j1]["so_ct"];
                     drNew["stt_rec_pr1"] = ImportDetailView[j1]["stt_rec"];

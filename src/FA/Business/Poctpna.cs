@@ -36,6 +36,7 @@ namespace FA.Business
 		public Poctpna()
 		{
 			_so_pn="";
+			_ma_kh="";
 		}
 
 		private static string Quote(string value)

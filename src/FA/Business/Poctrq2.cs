@@ -109,7 +109,7 @@ namespace FA.Business
 						if (dtCt != null)
 							oCt.SaveData(dtCt);
 
-						if (dtPh != null)
+						if (dtPh != null && oPh.Exception == null && oCt.Exception == null)
 							PostRQ.Post(dtPh);
 
 						if (oCt.Exception != null)
