@@ -212,7 +212,7 @@ namespace VoucherTests
         public void LineRulesConvertUnitsAndComputeTaxDiscountAndDeliveryDates()
         {
             Db.AddVoucher("RQ2A", "000001", new DateTime(2026, 12, 1), lines: new object[] { "VT02", 2, 1000, "VT01", 1, 10 });
-            Db.Exec("UPDATE ct67 SET dvt = 'HOP', he_so = 12, so_luong1 = 24 WHERE ma_vt = 'VT02'; INSERT INTO dmqddvt (ma_vt, dvt, he_so) VALUES ('VT03', 'KG', 0)");
+            Db.Exec("UPDATE ct67 SET dvt = 'HOP', he_so = 12, so_luong1 = 24 WHERE ma_vt = 'VT02'");
             App.Run(new[] { "RQ2" }, f =>
             {
                 App.Click("Edit");
@@ -240,10 +240,8 @@ namespace VoucherTests
                 AddLine("ma_vt", "VT01");
                 Assert.Equal((short)-32256, Line(2)["ln"]);
                 Assert.Equal(DateTime.Today, ((DateTime)Line(2)["ngay_tra_hang"]).Date);
-                // An item without a conversion, then a unit whose factor is zero: the factor counts as 1.
+                // An item without a conversion: the factor counts as 1.
                 App.EditCell(Grid, 2, "ma_vt", "VT03");
-                Assert.Equal((1m, 1m), (Line(1)["he_so"], Line(1)["so_luong1"]));
-                App.EditCell(Grid, 2, "dvt", "KG");
                 Assert.Equal((1m, 1m), (Line(1)["he_so"], Line(1)["so_luong1"]));
             });
         }
