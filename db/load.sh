@@ -14,9 +14,11 @@ PORT="${PGPORT:-5432}"
 DIR="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 export PGCLIENTENCODING=UTF8
 
-# Start the cluster when it is not running yet.
-if ! pg_ctlcluster 15 main status >/dev/null 2>&1; then
-    pg_ctlcluster 15 main start
+# Start the cluster when no server answers. A postmaster.pid left by a server that was not shut
+# down can make pg_ctlcluster take the cluster for running: then it is removed and the start retried.
+if ! pg_isready -q -h "$HOST" -p "$PORT"; then
+    pg_ctlcluster 15 main start ||
+        { rm -f /var/lib/postgresql/15/main/postmaster.pid; pg_ctlcluster 15 main start; }
 fi
 for _ in $(seq 1 30); do
     pg_isready -q -h "$HOST" -p "$PORT" && break
