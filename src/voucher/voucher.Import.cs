@@ -33,7 +33,7 @@ namespace voucher
 
             // Line numbers start at the lowest Int16 value and step by 256, which leaves room to
             // insert lines between imported ones.
-            int ma_ct = -32768;
+            int ln0 = short.MinValue;
             for (int i = 0; i < ImportHeaderView.Count; i++)
             {
                 string stt_rec = Strings.Trim(Public.Get_String(ImportHeaderView[i]["stt_rec"]));
@@ -46,20 +46,20 @@ namespace voucher
                 string ma_nt = Public.Get_String(ImportHeaderView[i]["ma_nt"]).Trim();
                 decimal ty_gia = Public.Get_Decimal(ImportHeaderView[i]["ty_gia"]);
 
-                ((FATextBox)((voucher)voucherLib.frmVoucher).txtMa_Kh).Value = voucherLib.drvPh["ma_kh"] =ma_kh;
-                ((FALabel)((voucher)voucherLib.frmVoucher).txtTen_Kh).Value = voucherLib.drvPh["ten_kh"] = ten_kh;
-                ((FATextBox)((voucher)voucherLib.frmVoucher).txtDia_chi).Value = voucherLib.drvPh["dia_chi"] = dia_chi;
+                ((voucher)voucherLib.frmVoucher).txtMa_Kh.Value = voucherLib.drvPh["ma_kh"] =ma_kh;
+                ((voucher)voucherLib.frmVoucher).txtTen_Kh.Value = voucherLib.drvPh["ten_kh"] = ten_kh;
+                ((voucher)voucherLib.frmVoucher).txtDia_chi.Value = voucherLib.drvPh["dia_chi"] = dia_chi;
 
                 voucherLib.drvPh["stt_rec_dh"] = stt_rec;
                 voucherLib.drvPh["so_dh"] = so_dh;
 
-                ((FATextBox)((voucher)voucherLib.frmVoucher).txtMa_Nt).Value = voucherLib.drvPh["ma_nt"] = voucherLib.Ma_Nt = ma_nt;
+                ((voucher)voucherLib.frmVoucher).txtMa_Nt.Value = voucherLib.drvPh["ma_nt"] = voucherLib.Ma_Nt = ma_nt;
                 ((voucher)voucherLib.frmVoucher).txtTy_Gia.Value = voucherLib.drvPh["ty_gia"] = voucherLib.Ty_Gia = ty_gia;
 
                 // Once lines exist, numbering continues from the largest ln on this voucher plus
                 // 256. For example, a MAX(ln) of -32512 gives -32256, so new lines always sort
                 // after the existing ones.
-                if (voucherLib.ListDataViews[1].Count != 0) ma_ct = Public.Get_Int(voucherLib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherLib.curVoucherID + "'")) + 256;
+                if (voucherLib.ListDataViews[1].Count != 0) ln0 = Public.Get_Int(voucherLib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherLib.curVoucherID + "'")) + 256;
 
                 // Only the header's own detail lines are copied. The filter is reset for each
                 // selected header, so any earlier filter on this view is replaced.
@@ -67,43 +67,43 @@ namespace voucher
 
                 for (int j = 0; j < ImportDetailView.Count; j++)
                 {
-                    DataRow tmp = voucherLib.ListDataTables[1].NewRow();
-                    tmp["stt_rec"] = voucherLib.curVoucherID;
-                    tmp["ln"] = ma_ct;
-                    tmp["ma_vt"] = ImportDetailView[j]["ma_vt"];
-                    tmp["ten_vt"] = ImportDetailView[j]["ten_vt"];
+                    DataRow drNew = voucherLib.ListDataTables[1].NewRow();
+                    drNew["stt_rec"] = voucherLib.curVoucherID;
+                    drNew["ln"] = ln0;
+                    drNew["ma_vt"] = ImportDetailView[j]["ma_vt"];
+                    drNew["ten_vt"] = ImportDetailView[j]["ten_vt"];
 
-                    tmp["po_khsx"] = ImportDetailView[j]["po_khsx"];
-                    tmp["dau_tuan"] = ImportDetailView[j]["dau_tuan"];
+                    drNew["po_khsx"] = ImportDetailView[j]["po_khsx"];
+                    drNew["dau_tuan"] = ImportDetailView[j]["dau_tuan"];
 
-                    tmp["dvt"] = ImportDetailView[j]["dvt"];
-                    tmp["ma_kho"] = ImportDetailView[j]["ma_kho"];
+                    drNew["dvt"] = ImportDetailView[j]["dvt"];
+                    drNew["ma_kho"] = ImportDetailView[j]["ma_kho"];
                     //kiểm tra hệ số quy đổi
                     decimal he_so = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[j]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[j]["dvt"]) + "'"));
 
                     // A missing unit-conversion row reads as 0. The factor then falls back to 1,
                     // so quantities are not zeroed.
-                    tmp["he_so"] = he_so = (he_so == 0) ? 1 : he_so;
-                    tmp["so_dh"] = ImportDetailView[j]["so_dh"];
-                    tmp["stt_rec_dh"] = stt_rec;
-                    tmp["ln_dh"] = ImportDetailView[j]["ln"];
+                    drNew["he_so"] = he_so = (he_so == 0) ? 1 : he_so;
+                    drNew["so_dh"] = ImportDetailView[j]["so_dh"];
+                    drNew["stt_rec_dh"] = stt_rec;
+                    drNew["ln_dh"] = ImportDetailView[j]["ln"];
 
-                    tmp["ma_lo"] = "";
+                    drNew["ma_lo"] = "";
 
                     decimal so_luong_mua = Public.Get_Decimal(ImportDetailView[j]["so_luong_mua"]);
                     decimal so_luong = Public.Get_Decimal(ImportDetailView[j]["so_luong"]);
                   
-                    tmp["so_luong_mua"] = so_luong_mua;
-                    tmp["so_luong"] = so_luong;
-                    tmp["so_luong1"] = (so_luong) * he_so;
+                    drNew["so_luong_mua"] = so_luong_mua;
+                    drNew["so_luong"] = so_luong;
+                    drNew["so_luong1"] = (so_luong) * he_so;
                     
                     // gia nt
                     decimal gia_nt0 = Public.Get_Decimal(ImportDetailView[j]["gia_nt0"]);
-                    tmp["gia_nt0"] = gia_nt0;
+                    drNew["gia_nt0"] = gia_nt0;
                     
                     // gia 0
                     decimal gia0 = Public.Get_Decimal(ImportDetailView[j]["gia0"]);
-                    tmp["gia0"] = gia0;
+                    drNew["gia0"] = gia0;
 
                     //tien_nt0
                     decimal tien_nt0 = Public.Get_Decimal(ImportDetailView[j]["tien_nt0"]);
@@ -115,17 +115,17 @@ namespace voucher
                     // amounts use their own rounding options.
                     tien_nt0 = Math.Round( so_luong * gia_nt0,Options.Int("M_ROUND_TIEN_NT"));
                     
-                    tmp["tien_nt0"] = tien_nt0;
+                    drNew["tien_nt0"] = tien_nt0;
 
                     tien0 = Math.Round(so_luong * gia0,Options.Int("M_ROUND_TIEN"));
-                    tmp["tien0"] = tien0;
+                    drNew["tien0"] = tien0;
 
                     //ck
                     string ma_ck = Public.Get_String(ImportDetailView[j]["ma_ck"]);
-                    tmp["ma_ck"] =ma_ck;
+                    drNew["ma_ck"] =ma_ck;
 
                     decimal pt_ck = Public.Get_Decimal(ImportDetailView[j]["pt_ck"]);
-                    tmp["pt_ck"] = pt_ck;
+                    drNew["pt_ck"] = pt_ck;
 
                     decimal ck_nt = 0, ck = 0;
                     // Discount is a percentage of the rounded amount. For example, tien_nt0 = 1000
@@ -151,9 +151,9 @@ namespace voucher
                     // from it, and each foreign value equals its base value.
                     if (voucherLib.Ma_Nt == Public.Get_String(Options.Str("M_MA_NT0")))
                     {
-                        tmp["gia0"] = gia_nt0;
-                        tmp["tien_nt0"] =tien0 = Math.Round(gia_nt0 * so_luong, Options.Int("M_ROUND_TIEN"));;
-                        tmp["tien0"] = tien0;;
+                        drNew["gia0"] = gia_nt0;
+                        drNew["tien_nt0"] =tien0 = Math.Round(gia_nt0 * so_luong, Options.Int("M_ROUND_TIEN"));
+                        drNew["tien0"] = tien0;
 
                         // If the amount or the rate is zero, the values worked out above stay in
                         // place.
@@ -169,25 +169,25 @@ namespace voucher
                         }
                     }
 
-                    tmp["ck_nt"] = ck_nt;
-                    tmp["ck"] = ck;
+                    drNew["ck_nt"] = ck_nt;
+                    drNew["ck"] = ck;
 
-                    tmp["ma_thue"] = ma_thue;
-                    tmp["thue_suat"] = thue_suat;
-                    tmp["thue_nt"] = thue_nt;
-                    tmp["thue"] = thue;
-                    tmp["tk_vt"] = ImportDetailView[j]["tk_vt"];
+                    drNew["ma_thue"] = ma_thue;
+                    drNew["thue_suat"] = thue_suat;
+                    drNew["thue_nt"] = thue_nt;
+                    drNew["thue"] = thue;
+                    drNew["tk_vt"] = ImportDetailView[j]["tk_vt"];
 
-                    tmp["ngay_tra_hang"] = DateTime.Now;
+                    drNew["ngay_tra_hang"] = DateTime.Now;
 
                     // Lines with zero quantity are dropped. The row built from NewRow is never
                     // attached to the table.
                     if (so_luong != 0)
                     {
-                        voucherLib.ListDataTables[1].Rows.Add(tmp);
+                        voucherLib.ListDataTables[1].Rows.Add(drNew);
                         // ln advances only when a line is actually added, so lines with zero
                         // quantity leave no gap in the numbering.
-                        ma_ct += 256;
+                        ln0 += 256;
                     }
                 }
             }
@@ -238,7 +238,7 @@ namespace voucher
             catch { }
 
             // Lines imported from quality checks step by 8 rather than 256.
-            int ma_ct = -32768;
+            int ln0 = short.MinValue;
 
             for (int i = 0; i < ImportHeaderView.Count; i++)
             {
@@ -252,11 +252,11 @@ namespace voucher
                 string ma_bp = Public.Get_String(ImportHeaderView[i]["ma_bp"]).Trim();
 
 
-                ((FATextBox)((voucher)voucherLib.frmVoucher).txtMa_Kh).Value = voucherLib.drvPh["ma_kh"] =ma_kh;
-                ((FALabel)((voucher)voucherLib.frmVoucher).txtTen_Kh).Value = voucherLib.drvPh["ten_kh"] = ten_kh;
-                ((FATextBox)((voucher)voucherLib.frmVoucher).txtDia_chi).Value = voucherLib.drvPh["dia_chi"] = dia_chi;
+                ((voucher)voucherLib.frmVoucher).txtMa_Kh.Value = voucherLib.drvPh["ma_kh"] =ma_kh;
+                ((voucher)voucherLib.frmVoucher).txtTen_Kh.Value = voucherLib.drvPh["ten_kh"] = ten_kh;
+                ((voucher)voucherLib.frmVoucher).txtDia_chi.Value = voucherLib.drvPh["dia_chi"] = dia_chi;
 
-                if (voucherLib.ListDataViews[1].Count != 0) ma_ct = Public.Get_Int(voucherLib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherLib.curVoucherID + "'")) + 256;
+                if (voucherLib.ListDataViews[1].Count != 0) ln0 = Public.Get_Int(voucherLib.ListDataTables[1].Compute("MAX(ln)", "stt_rec = '" + voucherLib.curVoucherID + "'")) + 256;
 
                 ImportDetailView.RowFilter = "stt_rec = '" + stt_rec + "'";
 
@@ -264,52 +264,52 @@ namespace voucher
                 {
                     if (Public.Get_Int(ImportDetailView[j]["tag"]) == 0) continue;
 
-                    DataRow tmp = voucherLib.ListDataTables[1].NewRow();
-                    tmp["stt_rec"] = voucherLib.curVoucherID;
-                    tmp["ln"] = ma_ct;
+                    DataRow drNew = voucherLib.ListDataTables[1].NewRow();
+                    drNew["stt_rec"] = voucherLib.curVoucherID;
+                    drNew["ln"] = ln0;
 
-                    tmp["stt_rec_qc1"] = ImportDetailView[j]["stt_rec"];
-                    tmp["so_ct_qc1"] = ImportDetailView[j]["so_ct"];
-                    tmp["ln_qc1"] = ImportDetailView[j]["ln"];
+                    drNew["stt_rec_qc1"] = ImportDetailView[j]["stt_rec"];
+                    drNew["so_ct_qc1"] = ImportDetailView[j]["so_ct"];
+                    drNew["ln_qc1"] = ImportDetailView[j]["ln"];
 
-                    DataRow drV67 = Sql.GetRow(Public.cn, "ctqc", "stt_rec = '" + SqlText(ImportDetailView[j]["stt_rec"]) + "' AND ln = " + Public.Get_Int(ImportDetailView[j]["ln"]));
+                    DataRow drQc = Sql.GetRow(Public.cn, "ctqc", "stt_rec = '" + SqlText(ImportDetailView[j]["stt_rec"]) + "' AND ln = " + Public.Get_Int(ImportDetailView[j]["ln"]));
                     // Lines with no matching quality-check detail row are skipped, and ln does not
                     // advance for them.
-                    if (drV67 == null)
+                    if (drQc == null)
                     {
                         continue;
                     }
-                    tmp["stt_rec_dh"] = drV67["stt_rec_dh"];
-                    tmp["so_dh"] = drV67["so_dh"];
-                    tmp["ln_dh"] = drV67["ln_dh"];
+                    drNew["stt_rec_dh"] = drQc["stt_rec_dh"];
+                    drNew["so_dh"] = drQc["so_dh"];
+                    drNew["ln_dh"] = drQc["ln_dh"];
 
 
-                    tmp["loai_vt_xuat"] = ImportDetailView[j]["loai_vt_xuat"];
-                    tmp["ma_vt"] = ImportDetailView[j]["ma_vt"];
-                    tmp["ten_vt"] = ImportDetailView[j]["ten_vt"];
-                    tmp["dvt"] = ImportDetailView[j]["dvt"];
+                    drNew["loai_vt_xuat"] = ImportDetailView[j]["loai_vt_xuat"];
+                    drNew["ma_vt"] = ImportDetailView[j]["ma_vt"];
+                    drNew["ten_vt"] = ImportDetailView[j]["ten_vt"];
+                    drNew["dvt"] = ImportDetailView[j]["dvt"];
 
-                    tmp["po_khsx"] = ImportDetailView[j]["po_khsx"];
-                    tmp["dau_tuan"] = ImportDetailView[j]["dau_tuan"];
+                    drNew["po_khsx"] = ImportDetailView[j]["po_khsx"];
+                    drNew["dau_tuan"] = ImportDetailView[j]["dau_tuan"];
                     
                     // The factor carried in the source row is replaced by the catalogue lookup. It
                     // falls back to 1 when no conversion exists.
                     decimal he_so = Public.Get_Decimal(ImportDetailView[j]["he_so"]);
-                    tmp["he_so"] = he_so;
+                    drNew["he_so"] = he_so;
                     //kiểm tra hệ số quy đổi
                     he_so = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ImportDetailView[j]["ma_vt"]) + "' and dvt = '" + SqlText(ImportDetailView[j]["dvt"]) + "'"));
-                    tmp["he_so"] = he_so = (he_so == 0) ? 1 : he_so;
+                    drNew["he_so"] = he_so = (he_so == 0) ? 1 : he_so;
                     
                     string ma_kho = Public.Get_String(ImportDetailView[j]["ma_kho"]);
                     // An empty warehouse falls back to ma_kho_imp.
-                    tmp["ma_kho"] = ma_kho = ((ma_kho == string.Empty) ? ma_kho_imp : ma_kho);
-                    ma_kho = Public.Get_String(tmp["ma_kho"]);
+                    drNew["ma_kho"] = ma_kho = ((ma_kho == string.Empty) ? ma_kho_imp : ma_kho);
+                    ma_kho = Public.Get_String(drNew["ma_kho"]);
                     
                     decimal so_luong = Public.Get_Decimal(ImportDetailView[j]["so_luong"]);
                     // The stored quantities are rounded with M_ROUND_SL. The amounts below use the
                     // unrounded quantity.
-                    tmp["so_luong"] = Math.Round(so_luong, Options.Int("M_ROUND_SL"));
-                    tmp["so_luong1"] = Math.Round(so_luong * he_so, Options.Int("M_ROUND_SL"));
+                    drNew["so_luong"] = Math.Round(so_luong, Options.Int("M_ROUND_SL"));
+                    drNew["so_luong1"] = Math.Round(so_luong * he_so, Options.Int("M_ROUND_SL"));
 
                     DataRowView drPr = GetLnDetailFromPR1(Public.Get_String(ImportDetailView[j]["stt_rec_pr1"]), Public.Get_Int(ImportDetailView[j]["ln_pr1"]));
                     // Lines whose price-request line cannot be found are skipped, because price,
@@ -319,48 +319,48 @@ namespace voucher
                         continue;
                     }
 
-                    tmp["so_ct_pr1"] = drPr["so_ct"];
+                    drNew["so_ct_pr1"] = drPr["so_ct"];
 
-                    tmp["ln_pr1"] = drPr["ln"];
-                    tmp["stt_rec_pr1"] = drPr["stt_rec"];
+                    drNew["ln_pr1"] = drPr["ln"];
+                    drNew["stt_rec_pr1"] = drPr["stt_rec"];
 
                     // gia nt
                     decimal gia_nt0 = Public.Get_Decimal(drPr["gia_nt0"]);
-                    tmp["gia_nt0"] = gia_nt0;
+                    drNew["gia_nt0"] = gia_nt0;
                     // tien nt0
                     decimal tien_nt0 = Math.Round(so_luong * gia_nt0, Options.Int("M_ROUND_TIEN_NT"));
-                    tmp["tien_nt0"] = tien_nt0;
+                    drNew["tien_nt0"] = tien_nt0;
                     // gia 0
                     decimal gia0 = Math.Round(gia_nt0 * voucherLib.Ty_Gia, Options.Int("M_ROUND_GIA"));
-                    tmp["gia0"] = gia0;
+                    drNew["gia0"] = gia0;
                     //tien 0
                     decimal tien0 = Math.Round(gia0 * so_luong, Options.Int("M_ROUND_TIEN"));
-                    tmp["tien0"] = tien0;
+                    drNew["tien0"] = tien0;
 
                     //ck
                     string ma_ck = Public.Get_String(drPr["ma_ck"]);
                     // An empty discount code takes the voucher default.
-                    tmp["ma_ck"] = (ma_ck == "" ? VoucherDefaults.ma_ck : ma_ck);
+                    drNew["ma_ck"] = (ma_ck == "" ? VoucherDefaults.ma_ck : ma_ck);
                     decimal pt_ck = Public.Get_Decimal(drPr["pt_ck"]);
-                    tmp["pt_ck"] = pt_ck;
+                    drNew["pt_ck"] = pt_ck;
 
                     // Unlike ImportItem, discount and tax here are always computed, and a zero
                     // amount simply gives 0.
-                    tmp["ck_nt"] = Math.Round((tien_nt0 * pt_ck) / 100, Options.Int("M_ROUND_TIEN_NT"));
-                    tmp["ck"] = Math.Round((tien0 * pt_ck) / 100, Options.Int("M_ROUND_TIEN"));
+                    drNew["ck_nt"] = Math.Round((tien_nt0 * pt_ck) / 100, Options.Int("M_ROUND_TIEN_NT"));
+                    drNew["ck"] = Math.Round((tien0 * pt_ck) / 100, Options.Int("M_ROUND_TIEN"));
 
                     //thue
-                    tmp["ma_thue"] = drPr["ma_thue"];
+                    drNew["ma_thue"] = drPr["ma_thue"];
                     decimal thue_suat = Public.Get_Decimal(drPr["thue_suat"]);
-                    tmp["thue_suat"] = thue_suat;
+                    drNew["thue_suat"] = thue_suat;
 
-                    tmp["thue_nt"] = Math.Round((tien_nt0 * thue_suat) / 100, Options.Int("M_ROUND_TIEN_NT"));
-                    tmp["thue"] = Math.Round((tien0 * thue_suat) / 100, Options.Int("M_ROUND_TIEN"));
+                    drNew["thue_nt"] = Math.Round((tien_nt0 * thue_suat) / 100, Options.Int("M_ROUND_TIEN_NT"));
+                    drNew["thue"] = Math.Round((tien0 * thue_suat) / 100, Options.Int("M_ROUND_TIEN"));
 
                     if (so_luong != 0)
                     {
-                        voucherLib.ListDataTables[1].Rows.Add(tmp);
-                        ma_ct += 8;
+                        voucherLib.ListDataTables[1].Rows.Add(drNew);
+                        ln0 += 8;
                     }
                 }
             }
@@ -480,7 +480,7 @@ namespace voucher
             grd.Width = Width - 5;
             grd.Height = Height - 80;
 
-            grd.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top);
+            grd.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top);
             grd.KeyActionEnter = KeyActionEnum.MoveAcross;
             grd.KeyActionTab = KeyActionEnum.MoveAcross;
 
@@ -491,7 +491,7 @@ namespace voucher
             cmd_OK.Left = 0;
             cmd_OK.Width = 75;
             cmd_OK.Text = Message.Str("038");
-            cmd_OK.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
+            cmd_OK.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
             cmd_OK.DialogResult = DialogResult.OK;
 
 
@@ -499,13 +499,12 @@ namespace voucher
             cmd_Cancel.Left = cmd_OK.Left + cmd_OK.Width + 1;
             cmd_Cancel.Width = cmd_OK.Width;
             cmd_Cancel.Text = Message.Str("039");
-            cmd_Cancel.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
+            cmd_Cancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
             cmd_Cancel.DialogResult = DialogResult.Cancel;
 
             f.Controls.Add(grd); f.Controls.Add(cmd_OK); f.Controls.Add(cmd_Cancel);
 
-            DataView dv = new DataView();
-            dv = Poctrq2.GetSalesRetail(Public.Get_String(voucherLib.drvPh["stt_rec"]), Public.Get_String(voucherLib.drvPh["so_dh"]),  Public.Get_String(voucherLib.drvPh["ma_dvcs"]), Public.Get_String(voucherLib.drvPh["ma_kh"]), Public.Get_DateTime(voucherLib.drvPh["ngay_ct"]));
+            DataView dv = Poctrq2.GetSalesRetail(Public.Get_String(voucherLib.drvPh["stt_rec"]), Public.Get_String(voucherLib.drvPh["so_dh"]),  Public.Get_String(voucherLib.drvPh["ma_dvcs"]), Public.Get_String(voucherLib.drvPh["ma_kh"]), Public.Get_DateTime(voucherLib.drvPh["ngay_ct"]));
 
             grd.SetDataBinding(dv, null);
             grd.SetGridDefine("ImportFromBL");
@@ -519,16 +518,16 @@ namespace voucher
                 foreach (DataRowView drv in voucherLib.ListDataViews[1]) drv.Delete();
 
                 dv.RowFilter = "tag = 1";
-                int ma_ct = -32768;
+                int ln0 = short.MinValue;
 
                 // Here numbering continues from the last row in the view, not from MAX(ln).
-                if (voucherLib.ListDataViews[1].Count != 0) ma_ct = Public.Get_Int(voucherLib.ListDataViews[1][voucherLib.ListDataViews[1].Count - 1]["ln"]) + 256;
+                if (voucherLib.ListDataViews[1].Count != 0) ln0 = Public.Get_Int(voucherLib.ListDataViews[1][voucherLib.ListDataViews[1].Count - 1]["ln"]) + 256;
 
                 for (int i = 0; i < dv.Count; i++)
                 {
                     DataRow dr = voucherLib.ListDataTables[1].NewRow();
                     dr["stt_rec"] = voucherLib.curVoucherID;
-                    dr["ln"] = ma_ct;
+                    dr["ln"] = ln0;
                     dr["ma_vt"] = dv[i]["ma_vt"];
                     dr["ten_vt"] = dv[i]["ten_vt"];
 
@@ -576,7 +575,7 @@ namespace voucher
                     dr["stt_rec_px"] = dv[i]["stt_rec"];
                                   
                     voucherLib.ListDataTables[1].Rows.Add(dr);
-                    ma_ct += 256;
+                    ln0 += 256;
                 }
             }
             f.Dispose();
