@@ -26,7 +26,7 @@ namespace voucher
         private void GridCt_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
             FAGrid gridCt = sender as FAGrid;
-            System.Data.DataRowView r = gridCt.Rows[e.Row].DataSource as DataRowView;
+            DataRowView r = gridCt.Rows[e.Row].DataSource as DataRowView;
 
             string Ma_vt = Public.Get_String(r["ma_vt"]);
             decimal So_Luong = Public.Get_Decimal(r["so_luong"]);
@@ -56,19 +56,19 @@ namespace voucher
                     // closing the editor would reopen the lookup dialog and overwrite the unit,
                     // accounts and warehouse with the catalogue defaults.
                     if (Ma_vt == Public.Get_String(gridCt.Tag)) break;
-                    LookUpLib LookUpLib = new LookUpLib(Ma_vt, true, true, "1=1", "dmvt");
-                    if (LookUpLib.drvReturn != null)
+                    LookUpLib LookUpLib_vt = new LookUpLib(Ma_vt, true, true, "1=1", "dmvt");
+                    if (LookUpLib_vt.drvReturn != null)
                     {
-                        r["ma_vt"] = Ma_vt = Public.Get_String(LookUpLib.drvReturn["ma_vt"]);
-                        r["ten_vt"] = LookUpLib.drvReturn["ten_vt"];
-                        r["dvt"] = Dvt = Public.Get_String(LookUpLib.drvReturn["dvt"]);
+                        r["ma_vt"] = Ma_vt = Public.Get_String(LookUpLib_vt.drvReturn["ma_vt"]);
+                        r["ten_vt"] = LookUpLib_vt.drvReturn["ten_vt"];
+                        r["dvt"] = Dvt = Public.Get_String(LookUpLib_vt.drvReturn["dvt"]);
                         // A conversion factor of zero, or no row in dmqddvt, is taken as 1 so
                         // that the converted quantity is never forced to zero.
                         He_So = Public.Get_Decimal(Sql.GetValue(Public.cn, "dmqddvt", "he_so", "ma_vt ='" + QuoteValue(Ma_vt) + "' and dvt = '" + QuoteValue(Dvt) + "'"));
                         r["he_so"] = He_So = He_So == 0 ? 1 :He_So;
-                        r["tk_vt"] = LookUpLib.drvReturn["tk_vt"];
-                        r["tk_ck"] = LookUpLib.drvReturn["tk_ck"];
-                        r["ma_kho"] = LookUpLib.drvReturn["ma_kho"];
+                        r["tk_vt"] = LookUpLib_vt.drvReturn["tk_vt"];
+                        r["tk_ck"] = LookUpLib_vt.drvReturn["tk_ck"];
+                        r["ma_kho"] = LookUpLib_vt.drvReturn["ma_kho"];
                         // The converted quantity is quantity times factor. For example, 3 units
                         // with a factor of 12 gives 36.
                         So_luong1 = So_Luong * He_So;
@@ -262,9 +262,9 @@ namespace voucher
         private void GridCt_AfterAddRow(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
             FAGrid gridCt = sender as FAGrid;
-            System.Data.DataRowView r = gridCt.Rows[e.Row].DataSource as DataRowView;
+            DataRowView r = gridCt.Rows[e.Row].DataSource as DataRowView;
             // Every new detail line starts with the current date and time as its delivery date.
-            r["ngay_tra_hang"] = System.DateTime.Now;
+            r["ngay_tra_hang"] = DateTime.Now;
         }
 
         /// <summary>
@@ -330,18 +330,18 @@ namespace voucher
         {
             // This compares object references, so a value that is equal but boxed separately still
             // counts as a change.
-            if (voucherlib.voucherlib.txtTy_Gia.Value != (object)voucherlib.voucherlib.txtTy_Gia.OldValue)
+            if (voucherlib.voucherlib.txtTy_Gia.Value != voucherlib.voucherlib.txtTy_Gia.OldValue)
             {
-                decimal num = Public.Get_Decimal(voucherlib.voucherlib.txtTy_Gia.Value);
+                decimal ty_gia = Public.Get_Decimal(voucherlib.voucherlib.txtTy_Gia.Value);
                 // This goes through every row visible in the detail view. Any RowFilter that is
                 // active limits which rows are recalculated.
                 for (int index = 0; index < voucherlib.voucherlib.ListDataViews[1].Count; ++index)
                 {
-                    DataRowView drvOd = voucherlib.voucherlib.ListDataViews[1][index];
-                    decimal _gia_nt = Public.Get_Decimal(drvOd["gia_nt0"]);
-                    drvOd["gia0"] = (object)Math.Round(_gia_nt * num, Options.Int("M_ROUND_GIA"));
-                    decimal _tien_nt = Public.Get_Decimal(drvOd["tien_nt0"]);
-                    drvOd["tien0"] = (object)Math.Round(_tien_nt * num, Options.Int("M_ROUND_TIEN"));
+                    DataRowView drv = voucherlib.voucherlib.ListDataViews[1][index];
+                    decimal gia_nt0 = Public.Get_Decimal(drv["gia_nt0"]);
+                    drv["gia0"] = Math.Round(gia_nt0 * ty_gia, Options.Int("M_ROUND_GIA"));
+                    decimal tien_nt0 = Public.Get_Decimal(drv["tien_nt0"]);
+                    drv["tien0"] = Math.Round(tien_nt0 * ty_gia, Options.Int("M_ROUND_TIEN"));
                 }
                 UpdateTotal();
             }
@@ -356,7 +356,7 @@ namespace voucher
             (voucherlib.voucherlib.frmVoucher as voucher).txtMa_nvyc.OldValue = (voucherlib.voucherlib.frmVoucher as voucher).txtMa_nvyc.Value;
         }
         /// <summary>
-        /// Update the lock stauts of the component.
+        /// Update the lock status of the components.
         /// </summary>
         public void vCaptionRefresh()
         {
@@ -374,8 +374,8 @@ namespace voucher
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_nv_duyet.Enabled = false;
 
                 (voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct.Enabled =  false;
-                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1 ? false : false;
-                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = voucherlib.voucherlib.Ma_Nt == Options.Str("M_MA_NT0") ? false : false;
+                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = false;
+                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_Nt.Enabled = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).cboAction.Enabled = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_Gd.Enabled = false;
@@ -406,8 +406,8 @@ namespace voucher
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_nv_duyet.Enabled = true;
 
                 (voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct.Enabled = true;
-                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1 ? true : false;
-                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = voucherlib.voucherlib.Ma_Nt == Options.Str("M_MA_NT0") ? false : true;
+                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1;
+                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = voucherlib.voucherlib.Ma_Nt != Options.Str("M_MA_NT0");
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_Nt.Enabled = true;
                 (voucherlib.voucherlib.frmVoucher as voucher).cboAction.Enabled = true;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_Gd.Enabled = true;
