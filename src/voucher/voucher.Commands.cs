@@ -8,7 +8,6 @@ using C1.Win.C1Input;
 using Global = FA.Global;
 using FA.Form.Control;
 using FA.Global;
-using Data = FA.Global.Sql;
 using FA.Business;
 #endregion
 
@@ -142,7 +141,7 @@ namespace voucher
                 // passes. The values are compared as single-precision numbers.
                 if (Public.Get_Single(drv["so_luong"]) < Public.Get_Single(drv["sl_duyet"]))
                 {
-                    Msg.Alert(string.Format("Số lượng duyệt lớn hơn số lượng yêu cầu!"));
+                    Msg.Alert("Số lượng duyệt lớn hơn số lượng yêu cầu!");
                     voucherlib.voucherlib.SetNotify("");
                     return false;
                 }
@@ -247,8 +246,7 @@ namespace voucher
                 string f_byword = FA.Global.Message.Str("403");
                 f_byword = string.Format(f_byword, Global.reportlib.Num2Words(voucherlib.voucherlib.drvPh["t_tt"]));
 
-                string nguoizugiao;
-                nguoizugiao = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_nvyc.Text;
+                string nguoiyeucau = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_nvyc.Text;
 
                 Global.reportlib.SetReportVar("title", frm.txtTitle.Value);
                 Global.reportlib.SetReportVar("t_Date", t_date);
@@ -260,7 +258,7 @@ namespace voucher
                 Global.reportlib.SetReportVar("f_kh", Public.Get_String(voucherlib.voucherlib.drvPh["ma_kh"]) + " - " + Public.Get_String(voucherlib.voucherlib.drvPh["ten_kh"]));
                 Global.reportlib.SetReportVar("f_dia_chi", Public.Get_String(voucherlib.voucherlib.drvPh["dia_chi"]));
                 Global.reportlib.SetReportVar("f_dien_giai", Public.Get_String(voucherlib.voucherlib.drvPh["dien_giai"]));
-                Global.reportlib.SetReportVar("f_nguoiyeucau", nguoizugiao);
+                Global.reportlib.SetReportVar("f_nguoiyeucau", nguoiyeucau);
                 Global.reportlib.SetReportVar("f_ten_dc", Public.Get_String(voucherlib.voucherlib.drvPh["dia_chi"]));
                 Global.reportlib.SetReportVar("nAmount", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"]));
                 Global.reportlib.SetReportVar("nTax", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"]));
@@ -345,7 +343,7 @@ namespace voucher
             // empty id.
             sSQL += @" WHERE stt_rec = '" + (pstt_rec ?? "").Replace("'", "''") + "' and ln = " + pln;
             DataSet detail = new DataSet();
-            Data.SQLRetrieve(Global.Public.cn, sSQL, "ct77", ref detail);
+            Sql.SQLRetrieve(Global.Public.cn, sSQL, "ct77", ref detail);
             DataTable tablect77 = detail.Tables["ct77"];
             DataView newView = new DataView(tablect77);
 
