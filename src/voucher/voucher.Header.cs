@@ -149,10 +149,7 @@ namespace voucher
                 {
                     // Tax is charged on the net amount plus import duty. Example: tien_nt0 1,000,
                     // nk_nt 50, thue_suat 10 gives thue_nt 105.
-                    decimal heso_thue_nt = FA.Global.Public.Get_Decimal((tien_nt0 + nk_nt) * thue_suat / 100);
-
-                    thue_nt = heso_thue_nt;
-                    thue_nt = FA.Global.Math.Round(thue_nt, FA.Global.Options.Int("M_ROUND_TIEN_NT"));
+                    thue_nt = FA.Global.Math.Round((tien_nt0 + nk_nt) * thue_suat / 100, FA.Global.Options.Int("M_ROUND_TIEN_NT"));
 
                     thue = FA.Global.Math.Round(thue_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_TIEN"));
 
@@ -178,7 +175,7 @@ namespace voucher
                 else
                 {
                     decimal cp_nt = FA.Global.Public.Get_Decimal(drvD["cp_nt"]); // Chi Phí Mua
-                    decimal cp = FA.Global.Public.Get_Decimal(drvD["cp"]); // Chi Ph mua
+                    decimal cp = FA.Global.Public.Get_Decimal(drvD["cp"]); // Chi Phí mua
 
                     // The cost amount is the goods amount plus import duty plus purchase cost.
                     decimal rq_tien_nt = rq_tien_mua_nt + nk_nt + cp_nt;
@@ -214,8 +211,8 @@ namespace voucher
                     }
 
 
-                    /// Đơn giá
-                    /// Tiền Hàng
+                    // Đơn giá
+                    // Tiền Hàng
                     drvD["gia_nt"] = rq_gia_nt;
                     drvD["gia"] = rq_gia;
                     drvD["tien_nt"] = rq_tien_nt;
@@ -256,7 +253,7 @@ namespace voucher
             // Tri CK
             for (i = 0; i < voucherlib.voucherlib.ListDataViews[1].Count; i++)
             {
-                drvD = (DataRowView)voucherlib.voucherlib.ListDataViews[1][i];
+                drvD = voucherlib.voucherlib.ListDataViews[1][i];
                 drvD["ck_nt3"] = 0;
                 drvD["ck3"] = 0;
             }
@@ -443,19 +440,19 @@ namespace voucher
 
                 // Matches the text anywhere in the code or name, case-insensitively. Single quotes
                 // are doubled to keep the SQL literal intact.
-                string strTitle = "(upper(ma_tinh) like '%" + (strID.ToUpper()).Replace("'", "''") + "%'";
-                strTitle = strTitle + " or " 
+                string strWhere = "(upper(ma_tinh) like '%" + (strID.ToUpper()).Replace("'", "''") + "%'";
+                strWhere = strWhere + " or " 
                    + (FA.Global.Public.M_LAN == "V" ? "upper(ten_tinh)" : "upper(ten_tinh2)") 
                     + " like '%" + (strID.ToUpper()).Replace("'", "''") + "%'";
-                strTitle = strTitle + ")";
+                strWhere = strWhere + ")";
 
 
                 // When nothing matches, the filter widens to all provinces so the picker is not
                 // empty.
-                if (!FA.Business.Poctrq2.TrySearch("dmtinh", strTitle))
-                    strTitle = "1=1";
+                if (!FA.Business.Poctrq2.TrySearch("dmtinh", strWhere))
+                    strWhere = "1=1";
 
-                LookUpLib Lookup = new LookUpLib(strID, true, true, strTitle, "dmtinh");
+                LookUpLib Lookup = new LookUpLib(strID, true, true, strWhere, "dmtinh");
 
     
 
@@ -479,17 +476,17 @@ namespace voucher
             if (String.Compare(strID, strOldID) != 0 || strID != String.Empty)
             {
 
-                string strTitle = "(upper(ma_huyen) like '%" + (strID.ToUpper()).Replace("'", "''") + "%'";
-                strTitle = strTitle + " or " + (FA.Global.Public.M_LAN == "V" ? "upper(ten_huyen)" : "upper(ten_huyen2)") + " like '%" + (strID.ToUpper()).Replace("'", "''") + "%'";
-                strTitle = strTitle + ")";
+                string strWhere = "(upper(ma_huyen) like '%" + (strID.ToUpper()).Replace("'", "''") + "%'";
+                strWhere = strWhere + " or " + (FA.Global.Public.M_LAN == "V" ? "upper(ten_huyen)" : "upper(ten_huyen2)") + " like '%" + (strID.ToUpper()).Replace("'", "''") + "%'";
+                strWhere = strWhere + ")";
                 // Districts are limited to codes starting with the current province code.
-                strTitle = strTitle + " and ma_tinh like '" + (FA.Global.Strings.Trim(strTinh.Replace("'", "''"))).ToString() + "%'";
+                strWhere = strWhere + " and ma_tinh like '" + FA.Global.Strings.Trim(strTinh.Replace("'", "''")) + "%'";
 
 
-                if (!FA.Business.Poctrq2.TrySearch("dmhuyen", strTitle))
-                    strTitle =" ma_tinh like '" + (FA.Global.Strings.Trim(strTinh.Replace("'", "''"))).ToString() + "%'";
+                if (!FA.Business.Poctrq2.TrySearch("dmhuyen", strWhere))
+                    strWhere =" ma_tinh like '" + FA.Global.Strings.Trim(strTinh.Replace("'", "''")) + "%'";
 
-                LookUpLib Lookup = new LookUpLib(strID, true, true, strTitle, "dmhuyen");
+                LookUpLib Lookup = new LookUpLib(strID, true, true, strWhere, "dmhuyen");
 
 
 
