@@ -174,8 +174,8 @@ namespace VoucherTests
                 Key(l.grdLookUp, Keys.Space);
                 Assert.Equal(0, FA.Global.Public.Get_Int(frmList.dv[0]["tag"]));
                 Click(l.grdLookUp, 1, "tag");
-                App.EditCell(voucher.voucher.gridLooUp1, 1, "tag", "1");
-                App.EditCell(voucher.voucher.gridLooUp1, 2, "tag", "1");
+                App.EditCell(voucher.voucher.gridLookUp1, 1, "tag", "1");
+                App.EditCell(voucher.voucher.gridLookUp1, 2, "tag", "1");
                 l.Menu.MenuItems[0].MenuItems[0].PerformClick();
                 Assert.True(l.Visible);
                 Key(l.grdLookUp, Keys.Control | Keys.U);

@@ -18,7 +18,7 @@ namespace voucher
         public static DataView ImportHeaderView;
         public static DataView ImportDetailView;
         public static DataRowView drvImp;
-        public static FAGrid gridLooUp1;
+        public static FAGrid gridLookUp1;
         public static frmList formMain;
         public static DateTime ngay_pn_loc;
         public static solib.VoucherDefault VoucherDefaults;
@@ -228,9 +228,9 @@ namespace voucher
             formMain.SetSecurity = false;
             frmList.boObject = def;
             frmList.FormList = formMain;
-            // FomImport_Load must be attached before Show, since it sets up the grids when the
+            // FormImport_Load must be attached before Show, since it sets up the grids when the
             // form loads.
-            frmList.FormList.Load += new EventHandler(this.FomImport_Load);
+            frmList.FormList.Load += new EventHandler(this.FormImport_Load);
             formMain.Show();
         }
         /// <summary>
@@ -267,14 +267,14 @@ namespace voucher
             formMain.SetSecurity = false;
             frmList.boObject = def;
             frmList.FormList = formMain;
-            frmList.FormList.Load += new EventHandler(this.FomImport_Load);
+            frmList.FormList.Load += new EventHandler(this.FormImport_Load);
             formMain.Show();
         }       
         /// <summary>
         /// Runs when the import browser opens. It splits the window into the header grid on top and
         /// a detail grid below, both sized from the voucher form.
         /// </summary>
-        public void FomImport_Load(object sender, EventArgs e)
+        public void FormImport_Load(object sender, EventArgs e)
         {
             ImportDataSet = frmList.ds;
             frmList.FormList.Size = new Size(voucherlib.voucherlib.frmVoucher.Width, voucherlib.voucherlib.frmVoucher.Height);
@@ -294,24 +294,24 @@ namespace voucher
             frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyup);
             frmList.FormList.grdLookUp.MouseClick += new MouseEventHandler(grdMouseClick);
 
-            gridLooUp1 = new FAGrid();
-            gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
-            gridLooUp1.Size = frmList.FormList.grdLookUp.Size;
-            gridLooUp1.AutoResize = false;
-            frmList.FormList.Controls.Add(gridLooUp1);
+            gridLookUp1 = new FAGrid();
+            gridLookUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
+            gridLookUp1.Size = frmList.FormList.grdLookUp.Size;
+            gridLookUp1.AutoResize = false;
+            frmList.FormList.Controls.Add(gridLookUp1);
             dtImp1 = ImportDataSet.Tables["ct71"];
             ImportDetailView = new DataView(dtImp1);
             ImportDetailView.Sort = "ngay_ct, so_dh";
-            gridLooUp1.SetDataBinding(ImportDetailView, null);
-            gridLooUp1.SetGridDefine("ctrq2");
-            gridLooUp1.AllowEditing = true;
+            gridLookUp1.SetDataBinding(ImportDetailView, null);
+            gridLookUp1.SetGridDefine("ctrq2");
+            gridLookUp1.AllowEditing = true;
 
             // In the detail grid only the quantity column stays editable between index 2 and the
             // last two columns; those last two columns keep their own setting.
-            for (int j = 2; j < gridLooUp1.Cols.Count - 2; j++)
+            for (int j = 2; j < gridLookUp1.Cols.Count - 2; j++)
             {
-                if (gridLooUp1.Cols[j].Name.ToUpper().CompareTo("SO_LUONG") != 0)
-                    gridLooUp1.Cols[j].AllowEditing = false;
+                if (gridLookUp1.Cols[j].Name.ToUpper().CompareTo("SO_LUONG") != 0)
+                    gridLookUp1.Cols[j].AllowEditing = false;
             }
             // The handler is attached before the position is set, so moving to row 0 fires it for
             // the first header.
@@ -344,7 +344,7 @@ namespace voucher
             }
             // Line numbers step by 256. With no existing lines the first copied line gets -32768,
             // the next -32512, and so on.
-            int ln0 = -32768;
+            int ln0 = short.MinValue;
             for (int i = 0; i < ImportHeaderView.Count; i++)
             {
                 // Only headers with a non-zero tag were selected by the user.
@@ -419,8 +419,8 @@ namespace voucher
                     decimal tien_nt0 = FA.Global.Math.Round(so_luong * gia_mua_nt, Options.Int("M_ROUND_TIEN_NT"));
                     decimal tien = FA.Global.Math.Round(so_luong * gia_mua, Options.Int("M_ROUND_TIEN"));
 
-                    drNew["tien_nt0"] = tien_nt0 = FA.Global.Math.Round(so_luong * gia_mua_nt, Options.Int("M_ROUND_TIEN_NT"));
-                    drNew["tien0"] = tien = FA.Global.Math.Round(so_luong * gia_mua, Options.Int("M_ROUND_TIEN"));
+                    drNew["tien_nt0"] = tien_nt0;
+                    drNew["tien0"] = tien;
                     string ma_ck0 = Public.Get_String(ImportDetailView[j1]["ma_ck_ct"]);
                     drNew["ma_ck"] = ma_ck0;
                     decimal pt_ck0 = Public.Get_Decimal(ImportDetailView[j1]["pt_ck_ct"]);

@@ -92,7 +92,7 @@ namespace voucherlib
             if (curVoucherID == "") return;
             e.Row["stt_rec"] = curVoucherID;
             object max = ((DataTable)sender).Compute("MAX(ln)", "stt_rec = '" + curVoucherID.Replace("'", "''") + "'");
-            e.Row["ln"] = max is DBNull ? -32768 : Public.Get_Int(max) + 256;
+            e.Row["ln"] = max is DBNull ? short.MinValue : Public.Get_Int(max) + 256;
         }
 
         public static void SetDBindings()
