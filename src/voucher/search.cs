@@ -67,21 +67,21 @@ namespace voucher
         // Thực thi tìm kiếm
         private void cmdOk_Click(object sender, System.EventArgs e)
         {
-            string s = VoucherRights.GetBranchRights();
+            string dvcs_rights = VoucherRights.GetBranchRights();
 
             // 1. Tim kiem tren Master
             // Dieu kien cua loai voucher
             string filter = string.Format("status <> '*'   AND ma_ct = '{0}'", voucherlib.voucherlib.Ma_Ct);
 
             // Dieu kien ve don vi co so -
-            filter += string.Format(" AND inlist(ma_dvcs,'{0}')", s);
+            filter += string.Format(" AND inlist(ma_dvcs,'{0}')", dvcs_rights);
             // Each control's Tag holds the clause template between '#' marks, e.g. "Master# AND
             // ma_dvcs LIKE '%{0}%'#" gives " AND ma_dvcs LIKE '%{0}%'". The value is filled in as
             // {0}.
             if (Public.Get_String(txtMa_dvcs.Value) != "")
                 filter += string.Format(Strings.GetWordNum(Public.Get_String(txtMa_dvcs.Tag), 2, '#'), SqlText(Public.Get_String(txtMa_dvcs.Value)));
             else
-                filter += string.Format(" AND inlist(ma_dvcs,'{0}')", s);
+                filter += string.Format(" AND inlist(ma_dvcs,'{0}')", dvcs_rights);
 
             // Dieu kien loc theo nguoi su dung -
             if (Public.Get_String(txtLoc_NSD.Value) == "1")
@@ -93,15 +93,15 @@ namespace voucher
 
             // fields in master
             // SoCt
-            int len_sarc = Public.Get_Int(Sql.GetValue(Public.cn, "columns", "length", "trim(column_name) = 'so_ct'"));
+            int len_so_ct = Public.Get_Int(Sql.GetValue(Public.cn, "columns", "length", "trim(column_name) = 'so_ct'"));
             // Both sides are left-padded with spaces to the so_ct column length, so numbers of
             // different widths compare by value. With length 5, '9' becomes '    9' and sorts
             // below '   12'.
             if (Public.Get_String(txtSo_Ct1.Value) != "")
-                filter += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_Ct1.Tag), 2, '#'), len_sarc, SqlText(Public.Get_String(txtSo_Ct1.Value)));
+                filter += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_Ct1.Tag), 2, '#'), len_so_ct, SqlText(Public.Get_String(txtSo_Ct1.Value)));
 
             if (Public.Get_String(txtSo_Ct2.Value) != "")
-                filter += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_Ct2.Tag), 2, '#'), len_sarc, SqlText(Public.Get_String(txtSo_Ct2.Value)));
+                filter += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_Ct2.Tag), 2, '#'), len_so_ct, SqlText(Public.Get_String(txtSo_Ct2.Value)));
 
             // NgayCt
             if (Public.Get_DateTime(txtNgay_Lct1.Value) != Public.GetEmptyDate())
@@ -129,26 +129,26 @@ namespace voucher
                 filter += string.Format(Strings.GetWordNum(Public.Get_String(txtMa_Kh.Tag), 2, '#'), SqlText(Public.Get_String(txtMa_Kh.Value)));
 
             // 2. Tim kiem tren Detail
-            string _filter = "1=1";
+            string filter_ct = "1=1";
 
             // Ma_Vt
             if (Public.Get_String(txtMa_Vt.Value) != "")
-                _filter += string.Format(Strings.GetWordNum(Public.Get_String(txtMa_Vt.Tag), 2, '#'), SqlText(Public.Get_String(txtMa_Vt.Value)));
+                filter_ct += string.Format(Strings.GetWordNum(Public.Get_String(txtMa_Vt.Tag), 2, '#'), SqlText(Public.Get_String(txtMa_Vt.Value)));
 
             // Ma_Kho
             if (Public.Get_String(txtMa_Kho.Value) != "")
-                _filter += string.Format(Strings.GetWordNum(Public.Get_String(txtMa_Kho.Tag), 2, '#'), SqlText(Public.Get_String(txtMa_Kho.Value)));
+                filter_ct += string.Format(Strings.GetWordNum(Public.Get_String(txtMa_Kho.Tag), 2, '#'), SqlText(Public.Get_String(txtMa_Kho.Value)));
             // So_dh
             if (Public.Get_String(txtSo_dh.Value) != "")
-                _filter += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_dh.Tag), 2, '#'), SqlText(Public.Get_String(txtSo_dh.Value)));
+                filter_ct += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_dh.Tag), 2, '#'), SqlText(Public.Get_String(txtSo_dh.Value)));
             // So_ct_pr1
             if (Public.Get_String(txtSo_ct_pr1.Value) != "")
-                _filter += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_ct_pr1.Tag), 2, '#'), SqlText(Public.Get_String(txtSo_ct_pr1.Value)));
+                filter_ct += string.Format(Strings.GetWordNum(Public.Get_String(txtSo_ct_pr1.Tag), 2, '#'), SqlText(Public.Get_String(txtSo_ct_pr1.Value)));
 
             // Edit filter to search
-            if (_filter.Trim() != "1=1")
+            if (filter_ct.Trim() != "1=1")
                 filter += string.Format(" AND exists (select 1 from {0} where stt_rec = {1}.stt_rec and {2})",
-                        voucherlib.voucherlib.boDmct.M_Ct, voucherlib.voucherlib.boDmct.M_Ph, _filter);
+                        voucherlib.voucherlib.boDmct.M_Ct, voucherlib.voucherlib.boDmct.M_Ph, filter_ct);
 
             // Backup pháp hiện thời --> Dùng khi tìm kiếm thất bại
             string oldPh = voucherlib.voucherlib.boVoucher.PhWhere;
@@ -164,7 +164,7 @@ namespace voucher
             voucherlib.voucherlib.boVoucher.First = -1;
             // CtWhere gets the detail conditions alone. The master filter applies them only
             // through the exists subquery on stt_rec.
-            voucherlib.voucherlib.boVoucher.CtWhere = _filter;
+            voucherlib.voucherlib.boVoucher.CtWhere = filter_ct;
 
             DataSet ds = voucherlib.voucherlib.boVoucher.ReadData();
             // The loaded set replaces the voucher data only when at least one record matched.
@@ -204,8 +204,8 @@ namespace voucher
             txtMa_dvcs.Value = Session.DfUnit;
 
             // DVCS
-            string s = VoucherRights.GetBranchRights();
-            string filter_dvcs = string.Format("inlist(ma_dvcs,'{0}')", s);
+            string dvcs_rights = VoucherRights.GetBranchRights();
+            string filter_dvcs = string.Format("inlist(ma_dvcs,'{0}')", dvcs_rights);
             // LookUp các textbox
             LookUpLib Loc_dvcs = new LookUpLib(txtMa_dvcs, lblTen_dvcs, false, true, filter_dvcs, "dmdvcs");
             LookUpLib Loc_Nt = new LookUpLib(txtMa_Nt, null, false, true, "dmnt");
