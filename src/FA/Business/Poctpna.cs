@@ -47,19 +47,18 @@ namespace FA.Business
 		public override DataSet ReadData()
 		{
 			DataSet ds= new DataSet("ctrq2"); 
-			DataTable dt=null;
-			DataTable dtct=null;
-			string strWhere="1=1", strWhere1="1=1";
-			string strWhere2="1=1";
-			string sql;
+			DataTable dtCt=null;
+			DataTable dtPh=null;
+			string strWhereNgay="1=1", strWhereSo="1=1";
+			string strWhereKh="1=1";
 			
 			if(string.Compare(_ma_kh, string.Empty) != 0)
-				strWhere2 += string.Format(" and ma_kh ='{0}'", Quote(_ma_kh));
+				strWhereKh += string.Format(" and ma_kh ='{0}'", Quote(_ma_kh));
 
 			if(_ngay_pn!=Public.GetEmptyDate())
-				strWhere+=string.Format(" and ngay_ct >='{0}'",Public.Convert_to_en_US(_ngay_pn));
+				strWhereNgay+=string.Format(" and ngay_ct >='{0}'",Public.Convert_to_en_US(_ngay_pn));
 			if(string.Compare(_so_pn,string.Empty)!=0)
-				strWhere1+=string.Format(" and so_ct like '{0}%'",Quote(_so_pn));
+				strWhereSo+=string.Format(" and so_ct like '{0}%'",Quote(_so_pn));
 			
 			//so pn
 			string sql1=string.Empty;
@@ -67,17 +66,16 @@ namespace FA.Business
 			{
 				sql1=string.Format(" SELECT 0 as tag, ma_nt, ty_gia, stt_rec, so_ct as so_dh, ngay_ct, ma_kh, ten_kh, dia_chi, ong_ba");
 				sql1+=string.Format(" FROM ph71 ");
-				sql1+=string.Format(" WHERE {0} and {1} and {2} ", strWhere2, strWhere, strWhere1);
+				sql1+=string.Format(" WHERE {0} and {1} and {2} ", strWhereKh, strWhereNgay, strWhereSo);
 			}
 			else
 			{
 				sql1=string.Format(" SELECT 0 as tag, ma_nt, ty_gia, stt_rec, so_ct as so_dh, ngay_ct, ma_kh, ten_kh, dia_chi, ong_ba");
 				sql1+=string.Format(" FROM ph72 ");
-				sql1+=string.Format(" WHERE {0} and {1} and {2} ", strWhere2, strWhere, strWhere1);
+				sql1+=string.Format(" WHERE {0} and {1} and {2} ", strWhereKh, strWhereNgay, strWhereSo);
 			}
-			DataSet temp= new DataSet();
 			Sql.SQLRetrieve(Public.cn,sql1,"phxx",ref ds);
-			dtct=ds.Tables["phxx"];
+			dtPh=ds.Tables["phxx"];
 			
 			string sql2=string.Empty;
 			if(Loai_hd==0)
@@ -96,12 +94,11 @@ namespace FA.Business
 				sql2 += " FROM ct72 a LEFT JOIN dmvt b ON a.ma_vt = b.ma_vt LEFT JOIN ct77 c ON a.stt_rec_pr1 = c.stt_rec AND  a.ln_pr1 = c.ln";
 				sql2+=string.Format(" WHERE a.stt_rec IN (SELECT stt_rec FROM ({0})a)",sql1);
 			}
-			DataSet temp1= new DataSet();
 			Sql.SQLRetrieve(Public.cn, sql2, "ct71", ref ds);
-			dt=ds.Tables["ct71"];
+			dtCt=ds.Tables["ct71"];
 			
 
-			DataRelation r1 =new DataRelation("rPh_Ct",dtct.Columns["stt_rec"],dt.Columns["stt_rec"],false);
+			DataRelation r1 =new DataRelation("rPh_Ct",dtPh.Columns["stt_rec"],dtCt.Columns["stt_rec"],false);
 			ds.Relations.Add(r1);
 
 			return ds;

@@ -77,7 +77,7 @@ namespace FA.Business
 				oCt = null;
 				dtCt = null;
 				oPh = null;
-				dtCt = null;
+				dtPh = null;
 			}
 		}
 
