@@ -11,7 +11,7 @@ namespace VoucherTests
         public FrameworkTests()
         {
             Db.Reset();
-            FA.Global.Public.CreateConnetion();
+            FA.Global.Public.CreateConnection();
             FA.Global.Public.CreatePublic();
         }
 

@@ -20,7 +20,7 @@ public class MainApp
     [STAThread]
     private static void Main(string[] args)
     {
-        FA.Global.Public.CreateConnetion();
+        FA.Global.Public.CreateConnection();
         FA.Global.Public.CreatePublic();
         voucherlib.voucherlib vlib = new voucherlib.voucherlib();
 

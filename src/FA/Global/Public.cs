@@ -43,7 +43,7 @@ namespace FA.Global
             return c;
         }
 
-        public static void CreateConnetion()
+        public static void CreateConnection()
         {
             cn = Open("cn");
             syscn = Open("syscn");
