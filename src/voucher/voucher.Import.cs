@@ -418,12 +418,12 @@ namespace voucher
         private static void grdKeyup(object sender, KeyEventArgs e)
         {
             // Space toggles the tag of the current row. Ctrl+U clears the tag on every row.
-            if (e.Control == false & e.KeyCode == Keys.Space)
+            if (!e.Control && e.KeyCode == Keys.Space)
             {
                 SelectRow();
             }
 
-            if (e.Control & e.KeyCode == Keys.U)
+            if (e.Control && e.KeyCode == Keys.U)
             {
                 SelectRows(0);
             }

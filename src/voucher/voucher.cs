@@ -101,7 +101,7 @@ namespace voucher
         {            
             // The designer setup is skipped when the application says components are initialized
             // elsewhere.
-            if (MainApp.IsInitComponent == false)
+            if (!MainApp.IsInitComponent)
             {
                 InitializeComponent();
             }
